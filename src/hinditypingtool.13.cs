@@ -505,9 +505,9 @@ namespace CaldaLia
                                 letter1 = res.ToString() + c1.ToString() + c2.ToString();
                                 c = '$'; hl = true; full_letter = false;
                             }
-                            // ch7 records whether res is त. The unshifted े case and default case
+                            // ch7 records whether res is थ. The unshifted े case and default case
                             // read it.
-                            if (res == 'त')
+                            if (res == 'थ')
                                 ch7 = true;
                             else ch7 = false;
                         }

@@ -164,9 +164,9 @@ namespace CaldaLia
                                     full_letter = false;
 
                                 }
-                                // ch7 marks that the shifted mapping gave 'त'. The 'े' case and
+                                // ch7 marks that the shifted mapping gave 'थ'. The 'े' case and
                                 // the default unshifted case read it.
-                                if (ltr =='त')
+                                if (ltr =='थ')
                                     ch7 = true;
                                 else
                                     ch7 = false;
