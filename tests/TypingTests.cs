@@ -31,7 +31,9 @@ namespace CaldaLia.Tests
                 TextBox box = target.Controls.OfType<TextBox>().Single();
                 foreach (char key in keys)
                     Press(box, key);
-                return box.Text;
+                // A half letter is typed with a zero-width joiner after its virama: it only keeps
+                // the half form, and a reader sees the same word without it.
+                return box.Text.Replace("\u200D", "");
             }
             finally
             {
@@ -67,6 +69,67 @@ namespace CaldaLia.Tests
         public void NotepadTypesWords()
         {
             Assert.Equal("कमल प्रश्न किसी", Type("Notepad", "dey iz'u fdlh"));
+        }
+
+        [Fact]
+        public void ShiftedKeysTypeTheirLetters()
+        {
+            Assert.Equal("ट ज्ञ श्र क्ष", Type("Notepad", "V K J {k"));
+        }
+
+        [Fact]
+        public void KeysJoinWithTheKeysBefore()
+        {
+            Assert.Equal("ओ ई ऊ", Type("Notepad", "vks bZ mQ"));
+        }
+
+        [Fact]
+        public void HalfLettersJoinWithSigns()
+        {
+            Assert.Equal("ख खु खा क्रि ख्रि थि", Type("Notepad", "[k [kq [kk fdz f[kz fFk"));
+        }
+
+        [Fact]
+        public void DigitAndOemKeysGoByTheirNames()
+        {
+            Assert.Equal("त्र द्ध मुझे कृपया", Type("Notepad", "( n* eq>s d=i;k"));
+        }
+
+        [Fact]
+        public void KeysOutsideTheLayoutReachTheTarget()
+        {
+            // Space stands between f and d in the key history, so the ि stays where it was typed.
+            Assert.Equal("ि क", Type("Notepad", "f d"));
+            Assert.Equal("कम", Type("Notepad", "dey\b"));
+            Assert.Equal("क" + Environment.NewLine + "म", Type("Notepad", "d\re"));
+        }
+
+        [Theory]
+        [InlineData("Browser")]
+        [InlineData("Word 2007")]
+        [InlineData("Word 2003")]
+        [InlineData("Word XP")]
+        [InlineData("Excel 2007")]
+        [InlineData("Excel 2003")]
+        [InlineData("Excel XP")]
+        [InlineData("PowerPoint 2007")]
+        [InlineData("PowerPoint 2003")]
+        [InlineData("PowerPoint XP")]
+        [InlineData("Outlook 2007")]
+        [InlineData("Outlook 2003")]
+        [InlineData("Outlook XP")]
+        public void EachProgramTypesWords(string program)
+        {
+            Assert.Equal("भारत हिन्दी सूर्य ईश्वर कर्म ख्रि क्रि", Type(program, "Hkkjr fgUnh lw;Z bZ'oj deZ f[kz fdz"));
+        }
+
+        // ch7 marks the half थ, which ा completes to थ (fLFkj: स् थ् ि ा र).
+        [Theory]
+        [InlineData("Word 2007")]
+        [InlineData("Outlook 2003")]
+        public void HalfThaAfterIKeepsItsSign(string program)
+        {
+            Assert.Equal("स्थिर", Type(program, "fLFkj"));
         }
     }
 }
