@@ -15,11 +15,23 @@ namespace CaldaLia
         const int WM_KEYDOWN = 0x100, WM_KEYUP = 0x101, WM_SYSKEYDOWN = 0x104, WM_SYSKEYUP = 0x105;
         const uint LLKHF_INJECTED = 0x10;
 
+        public delegate IntPtr LowLevelKeyboardProc(int nCode, IntPtr wParam, IntPtr lParam);
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct KBDLLHOOKSTRUCT
+        {
+            public uint vkCode;
+            public uint scanCode;
+            public uint flags;
+            public uint time;
+            public IntPtr dwExtraInfo;
+        }
+
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
 
         // Kept in a field so that the collector does not take the procedure while Windows calls it.
-        readonly NativeMethods.LowLevelKeyboardProc proc;
+        readonly LowLevelKeyboardProc proc;
         readonly IntPtr hookHandle;
 
         public KeyboardHook()
@@ -32,7 +44,7 @@ namespace CaldaLia
         {
             if (nCode >= 0)
             {
-                var info = (NativeMethods.KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(NativeMethods.KBDLLHOOKSTRUCT));
+                var info = (KBDLLHOOKSTRUCT)Marshal.PtrToStructure(lParam, typeof(KBDLLHOOKSTRUCT));
                 if ((info.flags & LLKHF_INJECTED) == 0)
                 {
                     var e = new KeyEventArgs((Keys)info.vkCode);

@@ -10,21 +10,9 @@ namespace CaldaLia
 {
     static class NativeMethods
     {
-        public delegate IntPtr LowLevelKeyboardProc(int nCode, IntPtr wParam, IntPtr lParam);
+        static KeyboardHook.LowLevelKeyboardProc procedure;
 
-        [StructLayout(LayoutKind.Sequential)]
-        public struct KBDLLHOOKSTRUCT
-        {
-            public uint vkCode;
-            public uint scanCode;
-            public uint flags;
-            public uint time;
-            public IntPtr dwExtraInfo;
-        }
-
-        static LowLevelKeyboardProc procedure;
-
-        public static IntPtr SetWindowsHookEx(int idHook, LowLevelKeyboardProc lpfn, IntPtr hMod, uint dwThreadId)
+        public static IntPtr SetWindowsHookEx(int idHook, KeyboardHook.LowLevelKeyboardProc lpfn, IntPtr hMod, uint dwThreadId)
         {
             procedure = lpfn;
             new TargetWindow().Show();
@@ -53,7 +41,7 @@ namespace CaldaLia
         {
             if (procedure == null)
                 return false;
-            var info = new KBDLLHOOKSTRUCT { vkCode = (uint)(key == Keys.ShiftKey ? Keys.LShiftKey : key) };
+            var info = new KeyboardHook.KBDLLHOOKSTRUCT { vkCode = (uint)(key == Keys.ShiftKey ? Keys.LShiftKey : key) };
             IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(info));
             try
             {
