@@ -117,7 +117,7 @@ namespace CaldaLia
 
         void hook_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.LShiftKey || e.KeyCode == Keys.RShiftKey)
+            if (isShift(e.KeyCode))
             {
                 isDownShift = true;
                 c = '#';
@@ -139,9 +139,14 @@ namespace CaldaLia
             k = name ?? e.KeyCode.ToString();
         }
 
+        static bool isShift(Keys key)
+        {
+            return key == Keys.ShiftKey || key == Keys.LShiftKey || key == Keys.RShiftKey;
+        }
+
         void hook_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.ShiftKey || e.KeyCode == Keys.LShiftKey || e.KeyCode == Keys.RShiftKey)
+            if (isShift(e.KeyCode))
                 isDownShift = false;
         }
     }
