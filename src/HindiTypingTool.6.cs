@@ -345,7 +345,7 @@ namespace CaldaLia
 							SendKeys.SendWait(V.ToString() + c1.ToString() + "व" );
 							SendKeys.SendWait("ि");
 						    }
-						if (V == 'झ' ) {
+						else if (V == 'झ' ) {
 							SendKeys.SendWait("{BACKSPACE}");
 							SendKeys.SendWait(V.ToString()); 
 							SendKeys.SendWait("ि");

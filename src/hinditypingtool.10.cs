@@ -448,8 +448,8 @@ namespace CaldaLia
                         }
                         if (k == "F" && key != "OemOpenBrackets" && key != "K" && !hl)
                         {
-                            // This test does not exclude the ones below, so after it the झ test or
-                            // one of the other branches still sends output for the same key.
+                            // Oem6 sends 'व' where other keys send c2, and the tests below are
+                            // skipped for it.
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -458,7 +458,7 @@ namespace CaldaLia
                             }
                             // झ sets ch4, which stops the next S or े key from setting val, and it
                             // clears hl.
-                            if (w == 'झ')
+                            else if (w == 'झ')
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(w.ToString());

@@ -490,7 +490,7 @@ namespace CaldaLia
                                 SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
-                            if (shiftChar == 2333)// त्र के लिए ]
+                            else if (shiftChar == 2333)// त्र के लिए ]
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());

@@ -557,8 +557,8 @@ namespace CaldaLia
                             // has changed nothing here.
                             if (k == "F" && key != "OemOpenBrackets" && key != "K" && hl == false)
                         {
-                            // This check is not chained to the ones below. For Oem6, the w code
-                            // test or the key-list test also runs after this one.
+                            // Oem6 sends 'व' where other keys send c2, and the w code test and the
+                            // key-list test are skipped for it.
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -568,7 +568,7 @@ namespace CaldaLia
                             // Compares w by its numeric char code. ch4 set here stops the
                             // OemPeriod test in the ा case and the val tests in the S and े cases
                             // from firing on the next key.
-                            if (w == 2333)
+                            else if (w == 2333)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(w.ToString());

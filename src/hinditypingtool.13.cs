@@ -523,9 +523,9 @@ namespace CaldaLia
                                     SendKeys.SendWait("ि");
                                 }
                                 // For झ, ch4 is set. The S and े cases skip setting val while ch4
-                                // is set, the unshifted ा case reads it for OemPeriod, and the W
-                                // case clears it.
-                                if (res == 'झ'){
+                                // is set, the unshifted ा case reads it for OemPeriod, and the ा
+                                // and W cases clear it.
+                                else if (res == 'झ'){
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(res.ToString());
                                 SendKeys.SendWait("ि");

@@ -499,7 +499,7 @@ namespace CaldaLia
                                 SendKeys.SendWait(res.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
-                            if (res == '\u091D')
+                            else if (res == '\u091D')
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(res.ToString());

@@ -512,7 +512,7 @@ namespace CaldaLia
                             }
                             // ltr is compared with a fixed code point. Setting ch4 here blocks val
                             // from being set in the Shift+S case and the 'े' case.
-                            if (ltr == 2333)
+                            else if (ltr == 2333)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(ltr.ToString());

@@ -186,8 +186,8 @@ namespace CaldaLia
                                 }
                                 // 'झ' is retyped alone with 'ि' after it. It sets ch4, which stops
                                 // val being set in the 'S' and 'े' cases and changes the 'ा' case
-                                // for k "OemPeriod". The 'W' case clears ch4.
-                                if (ltr == 'झ')
+                                // for k "OemPeriod". The 'ा' and 'W' cases clear ch4.
+                                else if (ltr == 'झ')
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(ltr.ToString());

@@ -529,8 +529,8 @@ namespace CaldaLia
                             // after it so the sign ends up in Unicode order.
                             if (k =="F" && key!="OemOpenBrackets" && key!="K" && hl==false)
                             {
-                                    // This check stands apart from the chain below, so for Oem6
-                                    // one of the following branches also runs.
+                                    // Oem6 sends 'व' where other keys send c2, and the chain below
+                                    // is skipped for it.
                                     if (key == "Oem6")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
@@ -541,7 +541,7 @@ namespace CaldaLia
                                 // The code point is compared against 2333. ch4 set here changes
                                 // how the shifted 'S' key and the unshifted ा and े keys treat the
                                 // previous key.
-                                if (v == 2333)
+                                else if (v == 2333)
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait(v.ToString());

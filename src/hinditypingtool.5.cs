@@ -451,8 +451,7 @@ namespace CaldaLia
                         }
                         if(k=="F" && key != "OemOpenBrackets" && key!="K" && !hl)
                         {
-                            // This block has no else, so the checks that follow also run when key
-                            // is "Oem6".
+                            // The checks that follow are skipped when key is "Oem6".
                             if (key == "Oem6")                            
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -461,7 +460,7 @@ namespace CaldaLia
 
                             }
 
-                            if (shiftChar == 2333)
+                            else if (shiftChar == 2333)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());

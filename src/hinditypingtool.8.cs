@@ -532,7 +532,7 @@ namespace CaldaLia
                                     // Code point 2333 gets a single-character swap plus 'ि'. ch4
                                     // is then set so that the next key does not raise val from
                                     // prvk.
-                                    if ((Char)(fletter) == 2333)
+                                    else if ((Char)(fletter) == 2333)
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(Convert.ToString(fletter));

@@ -491,8 +491,7 @@ namespace CaldaLia
                         }
                         if (k == "F" && key != "OemOpenBrackets" && key != "K" && hl!=true)
                         {
-                            // This test is not chained to the ones below, so after Oem6 the cc
-                            // test and the key-list test still run in the same keystroke.
+                            // After Oem6 the cc test and the key-list test are skipped.
                             if (key == "Oem6")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
@@ -501,7 +500,7 @@ namespace CaldaLia
                             }
                             // On this numeric match cc is sent alone with "ि". ch4 is set, which
                             // stops val from being raised in cases 'S' and 'े', and hl is cleared.
-                            if (cc == 2333)
+                            else if (cc == 2333)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("" + cc + "");

@@ -121,6 +121,9 @@ namespace CaldaLia.Tests
         public void EachProgramTypesWords(string program)
         {
             Assert.Equal("भारत हिन्दी सूर्य ईश्वर कर्म ख्रि क्रि", Type(program, "Hkkjr fgUnh lw;Z bZ'oj deZ f[kz fdz"));
+            // Four of the targets take back the character before a word that starts with ि and a
+            // Shift key, so these words start a text of their own.
+            Assert.Equal("द्वितीय", Type(program, "f}rh;"));
         }
 
         // ch7 marks the half थ, which ा completes to थ (fLFkj: स् थ् ि ा र).
