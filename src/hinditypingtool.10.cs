@@ -173,6 +173,8 @@ namespace CaldaLia
                                     }
                                     break;
                                 case "S":
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == "आ";
                                     // The re-appended sign is ौ or ो after prvk "K", and ै or े
                                     // otherwise, chosen by val. Four characters are erased instead
                                     // of two when prvk2 is one of the listed keys.

@@ -173,6 +173,8 @@ namespace CaldaLia
                                     }
                                     break;
                                 case "S":
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == "आ";
                                     if (prvk == "K")
                                     {
                                         if (val == false)

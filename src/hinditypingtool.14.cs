@@ -140,6 +140,8 @@ namespace CaldaLia
                         }
                         else if (k == "S")
                         {
+                            // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                            val = key2 == "आ";
                             // With k "S", val chooses the sign: ो or ौ after prvk "K", and े or ै
                             // otherwise. When prvk2 is one of the six key names four characters
                             // are erased instead of two; for example prvk "K", val false and prvk2

@@ -186,6 +186,8 @@ namespace CaldaLia
                         }
                         else if (k == "S")
                         {
+                            // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                            val = key2 == "आ";
                             if (prvk == "K")
                             {
                                 // val picks the sign: 'ो' or 'े' when false, 'ौ' or 'ै' when true.

@@ -182,6 +182,8 @@ namespace CaldaLia
                                     }
                                     break;
                                 case "S":
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == "आ";
                                     if (prvk == "K")
                                     {
                                         // val picks the sign: ो when false, ौ when true. The same

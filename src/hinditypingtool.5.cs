@@ -74,6 +74,8 @@ namespace CaldaLia
                                     break;
 
                                 case "S":
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == "आ";
                                     // When prvk2 was one of these keys, two more characters sit
                                     // before the text being replaced, so two extra backspaces are
                                     // needed.
@@ -93,8 +95,7 @@ namespace CaldaLia
                                     }
                                     SendKeys.SendWait(c + c1 + letter);
                                     SendKeys.SendWait(sign);
-                                    // val only carries over from the previous key into this one
-                                    // rewrite.
+                                    // val is cleared so it does not carry into the next key.
                                     val = false;
                                     break;
 

@@ -186,6 +186,8 @@ namespace CaldaLia
                                     }
                                     break;
                                 case "S":
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == Convert.ToString('आ');
                                     if (prvk == "K")
                                     {
                                         // val chooses the sign that is re-sent. With val false the
@@ -274,8 +276,8 @@ namespace CaldaLia
                                             }
                                         }
                                     }
-                                    // val is cleared here too, because this path can read a val
-                                    // set by an earlier key.
+                                    // val is cleared here too, so it does not carry into the next
+                                    // key.
                                     val = false;
                                     break;
                                 case "Q":

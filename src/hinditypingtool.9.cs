@@ -195,6 +195,8 @@ namespace CaldaLia
                                 // test only chooses four backspaces over two before c + c1 +
                                 // letter is resent.
                                 case "S":
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == "आ";
                                     if (prvk == "K")
                                     {
                                         if (val)

@@ -254,8 +254,7 @@ namespace CaldaLia
                                     val = false;
                                     break;
                                 case "Q":
-                                    // A letter of 'फ' gets one backspace (two, and 'ि' again, after F)
-                                    // and no 'ु'. Any other
+                                    // A letter of 'फ' gets one backspace and no 'ु'. Any other
                                     // letter gets two backspaces and 'ु' appended.
                                     if (letter != 'फ'.ToString())
                                     {
@@ -267,9 +266,7 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
                                 case "W":
@@ -427,12 +424,6 @@ namespace CaldaLia
                         {
                             u = unilShiftltr(ckey, key);
                             letter = u.ToString();
-                            // ch7 is set at the top of every pass, so a pass that matches and
-                            // breaks has set it too. The char is compared by its UTF-16 code.
-                            if (u == 2341)
-                                ch7 = true;
-                            else
-                                ch7 = false;
                             if (hl)
                                 phl = true;
                             else
@@ -482,6 +473,12 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
+                            // ch7 is recomputed on every pass, so after the loop it reflects the u
+                            // of the last pass. The char is compared by its UTF-16 code.
+                            if (u == 2341)
+                                ch7 = true;
+                            else
+                                ch7 = false;
 
                         }
                         // A k of "F" never takes the loop's first branch, and the second branch
@@ -701,8 +698,6 @@ namespace CaldaLia
 
                         // ch2 is cleared after every 'ा' keystroke.
                         ch2 = false;
-                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
-                        ch4 = false;
                         break;
                     case 'ी':
                         if (k == "K" && ch2 == false)

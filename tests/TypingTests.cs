@@ -68,7 +68,7 @@ namespace CaldaLia.Tests
         [Fact]
         public void NotepadTypesWords()
         {
-            Assert.Equal("कमल प्रश्न किसी", Type("Notepad", "dey iz'u fdlh"));
+            Assert.Equal("कमल प्रश्न किसी कर्मै कर्मौ", Type("Notepad", "dey iz'u fdlh deSZ dekSZ"));
         }
 
         [Fact]
@@ -120,7 +120,7 @@ namespace CaldaLia.Tests
         [InlineData("Outlook XP")]
         public void EachProgramTypesWords(string program)
         {
-            Assert.Equal("भारत हिन्दी सूर्य ईश्वर कर्म ख्रि क्रि", Type(program, "Hkkjr fgUnh lw;Z bZ'oj deZ f[kz fdz"));
+            Assert.Equal("भारत हिन्दी सूर्य ईश्वर कर्म ख्रि क्रि कर्मै कर्मौ", Type(program, "Hkkjr fgUnh lw;Z bZ'oj deZ f[kz fdz deSZ dekSZ"));
             // Four of the targets take back the character before a word that starts with ि and a
             // Shift key, so these words start a text of their own.
             Assert.Equal("द्वितीय", Type(program, "f}rh;"));
