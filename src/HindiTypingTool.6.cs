@@ -175,7 +175,10 @@ namespace CaldaLia
 							break;
 						case "Q":
 							if (letter == "फ")
-							{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1.ToString() + letter); }
+							{
+								SendKeys.SendWait("{BACKSPACE}"); if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
+								SendKeys.SendWait(c.ToString() + c1.ToString() + letter); if (prvk == "F") SendKeys.SendWait("ि");
+							}
 							else
 							{
 								SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");

@@ -257,12 +257,15 @@ namespace CaldaLia
                                     val = false;
                                     break;
                                 case "Q":
-                                    // When letter is फ only one character is erased and no ु is
-                                    // added, matching the Q case, which sends फ without a sign.
+                                    // When letter is फ only one character is erased (two, and ि is sent
+                                    // again, after F) and no ु is added, matching the Q case, which sends
+                                    // फ without a sign.
                                     if (letter == "फ")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     else
                                     {

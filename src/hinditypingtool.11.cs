@@ -263,7 +263,9 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
 

@@ -267,7 +267,8 @@ namespace CaldaLia
 
                                 case "Q":
                                     // फ is stored in letter by the Q shifted case. In that case
-                                    // only one character is replaced and no ु is added.
+                                    // only one character is replaced (two, and ि is sent again, after
+                                    // F) and no ु is added.
                                     if (letter != 'फ'.ToString())
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
@@ -279,7 +280,9 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
 

@@ -283,7 +283,8 @@ namespace CaldaLia
                                 case "Q":
                                     
                                     // letter is फ right after the shifted Q case. Then only one
-                                    // character is erased and no ु is added.
+                                    // character is erased (two, and ि is sent again, after F) and no ु
+                                    // is added.
                                     if (letter != "फ")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
@@ -295,7 +296,9 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     
                                     break;

@@ -232,8 +232,9 @@ namespace CaldaLia
                         }
                         else if (k == "Q")
                         {
-                            // After फ only one character is erased and no ु is added; every other
-                            // letter loses two characters and gets ु.
+                            // After फ only one character is erased (two, and ि is sent again,
+                            // after F) and no ु is added; every other letter loses two characters
+                            // and gets ु.
                             if (letter != "फ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -244,7 +245,9 @@ namespace CaldaLia
                             else
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString() + c1 + letter);
+                                if (prvk == "F") SendKeys.SendWait("ि");
                             }
                         }
                         else if (k == "W")

@@ -271,12 +271,15 @@ namespace CaldaLia
                         }
                         else if (k == "Q")
                         {
-                            // If Shift+Q left 'फ' alone, only that character is replaced.
+                            // If Shift+Q left 'फ' alone, only that character is replaced (and
+                            // the 'ि' after it, sent again, after F).
                             // Otherwise the 'ु' after it is removed as well and sent again.
                             if (letter == 'फ'.ToString())
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString() + c1 + letter);
+                                if (prvk == "F") SendKeys.SendWait("ि");
                             }
                             else
                             {

@@ -716,7 +716,7 @@ val = key2 == "आ";
                                 case "Q":
 
                                     // A letter of 'फ' comes from the 'Q' case. That path takes one
-                                    // backspace and adds no 'ु'.
+                                    // backspace (two, and 'ि' again, after F) and adds no 'ु'.
                                     if (letter != "फ")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
@@ -729,7 +729,9 @@ val = key2 == "आ";
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
 
                                     }
 

@@ -280,7 +280,8 @@ namespace CaldaLia
                                     val = false;
                                     break;
                                 case "Q":
-                                    // After फ only one character is replaced and no ु is added.
+                                    // After फ only one character is replaced (two, and ि is sent again,
+                                    // after F) and no ु is added.
                                     if (letter != "फ")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
@@ -291,7 +292,9 @@ namespace CaldaLia
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
 
                                     break;

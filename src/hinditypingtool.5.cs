@@ -103,7 +103,9 @@ namespace CaldaLia
                                     if (letter == "फ")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c + c1 + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     else
                                     {

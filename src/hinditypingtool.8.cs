@@ -282,8 +282,8 @@ namespace CaldaLia
                                     break;
                                 case "Q":
                                     // 'फ' from Shift+Q was sent as one character with no sign
-                                    // after it. So only one backspace is needed, and no 'ु' is
-                                    // re-sent.
+                                    // after it (or with 'ि' after F, which is re-sent). So only one
+                                    // backspace is needed (two after F), and no 'ु' is re-sent.
                                     if (letter != Convert.ToString('फ'))
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
@@ -294,7 +294,9 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
                                 case "W":

@@ -279,8 +279,8 @@ namespace CaldaLia
                                     val = false;
                                     break;
 
-                                // When letter is फ, only one character is deleted and no ु is
-                                // added.
+                                // When letter is फ, only one character is deleted (two, and ि is
+                                // sent again, after F) and no ु is added.
                                 case "Q":
                                     if (letter != "फ")
                                     {
@@ -292,7 +292,9 @@ namespace CaldaLia
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
+                                        if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     break;
 

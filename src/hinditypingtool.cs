@@ -254,7 +254,8 @@ namespace CaldaLia
                                     val = false;
                                     break;
                                 case "Q":
-                                    // A letter of 'फ' gets one backspace and no 'ु'. Any other
+                                    // A letter of 'फ' gets one backspace (two, and 'ि' again, after F)
+                                    // and no 'ु'. Any other
                                     // letter gets two backspaces and 'ु' appended.
                                     if (letter != 'फ'.ToString())
                                     {
@@ -266,7 +267,9 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
                                 case "W":

@@ -68,7 +68,7 @@ namespace CaldaLia.Tests
         [Fact]
         public void NotepadTypesWords()
         {
-            Assert.Equal("कमल प्रश्न किसी कर्मै कर्मौ", Type("Notepad", "dey iz'u fdlh deSZ dekSZ"));
+            Assert.Equal("कमल प्रश्न किसी कर्मै कर्मौ र्फि", Type("Notepad", "dey iz'u fdlh deSZ dekSZ fQZ"));
         }
 
         [Fact]
@@ -124,6 +124,7 @@ namespace CaldaLia.Tests
             // Four of the targets take back the character before a word that starts with ि and a
             // Shift key, so these words start a text of their own.
             Assert.Equal("द्वितीय", Type(program, "f}rh;"));
+            Assert.Equal("र्फि", Type(program, "fQZ"));
         }
 
         // ch7 marks the half थ, which ा completes to थ (fLFkj: स् थ् ि ा र).
