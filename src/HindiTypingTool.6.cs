@@ -517,6 +517,8 @@ namespace CaldaLia
 										else
                                     	SendKeys.SendWait(c.ToString());}
 						ch2 = false;
+						// ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+						ch4 = false;
 						break;
 					case 'ी':
 						if (k == "K" && !ch2)

@@ -670,6 +670,8 @@ namespace CaldaLia
                         // ch2 is cleared by every vowel-sign case, so it affects only the key
                         // right after the K conjunct.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                     case 'ी':
                         if (k == "K" && !ch2)

@@ -402,8 +402,7 @@ namespace CaldaLia
                             SendKeys.SendWait(ckey.ToString());
 
                         }
-                        // val and ch4 are cleared here. ch4 is only cleared by this case, so once
-                        // set by the shifted default branch it stays set until a shifted 'W'.
+                        // val and ch4 are cleared here. ch4 is also cleared by the ा case.
                         val = false;
                         ch4 = false;
                         break;
@@ -742,6 +741,8 @@ namespace CaldaLia
                         }
                         else SendKeys.SendWait(c.ToString());
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
 
                     case '\u0940':

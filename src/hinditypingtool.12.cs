@@ -866,6 +866,8 @@ namespace CaldaLia
 
                         // ch2 applies to a single following vowel sign.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                     case 'ी':
                         if (k == "K" && ch2 == false)

@@ -792,6 +792,8 @@ namespace CaldaLia
                             }
                         // ch2 affects only the one vowel sign that follows it.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                     case 'ी':
                         if (k == "K" && ch2 != true)

@@ -750,6 +750,8 @@ namespace CaldaLia
                             else SendKeys.SendWait(c.ToString());
                         }
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                     // ी, ु and ू follow the same rule: k "K" without ch2 goes through joinltr,
                     // OemOpenBrackets replaces the last character, and anything else is appended.

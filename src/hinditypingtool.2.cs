@@ -815,6 +815,8 @@ namespace CaldaLia
                         }
                         // Every vowel case clears ch2, so its effect lasts for one vowel key only.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
 
                     case 'ी':

@@ -955,6 +955,8 @@ val = key2 == "आ";
                         // ch2 lasts for one vowel key only: each vowel case clears it on the way
                         // out.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
 
                         break;
 

@@ -813,6 +813,8 @@ namespace CaldaLia
                         }
                         // Clearing ch2 limits the block set by the "K" key to this one sign key.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                     
                     case 'ी':

@@ -469,7 +469,8 @@ namespace CaldaLia
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");                               
                                 // ch4 blocks the val flag in the shifted S branch and the
-                                // OemPeriod test in the ा branch. The shifted W branch clears it.
+                                // OemPeriod test in the ा branch. The ा and shifted W branches
+                                // clear it.
                                 ch4 = true;
                                 hl = false;
                             }
@@ -733,6 +734,8 @@ namespace CaldaLia
                         else
                             SendKeys.SendWait(c.ToString());
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
 
                     case 'ी':

@@ -786,6 +786,8 @@ namespace CaldaLia
                         // ch2 is cleared after every vowel sign, so the 'ञ' conjunct only blocks
                         // joinltr for one key.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                                            
                     case (char)(2368): if ( k == "K" && ch2 == false )

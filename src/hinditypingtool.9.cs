@@ -758,6 +758,8 @@ namespace CaldaLia
                         }
                         else System.Windows.Forms.SendKeys.SendWait(c + "");
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
 
                     case 'ी':

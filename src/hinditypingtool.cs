@@ -701,6 +701,8 @@ namespace CaldaLia
 
                         // ch2 is cleared after every 'ा' keystroke.
                         ch2 = false;
+                        // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
+                        ch4 = false;
                         break;
                     case 'ी':
                         if (k == "K" && ch2 == false)

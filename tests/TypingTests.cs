@@ -68,7 +68,7 @@ namespace CaldaLia.Tests
         [Fact]
         public void NotepadTypesWords()
         {
-            Assert.Equal("कमल प्रश्न किसी कर्मै कर्मौ र्फि", Type("Notepad", "dey iz'u fdlh deSZ dekSZ fQZ"));
+            Assert.Equal("कमल प्रश्न किसी कर्मै कर्मौ र्फि झिझक खेत", Type("Notepad", "dey iz'u fdlh deSZ dekSZ fQZ f>>d [ksr"));
         }
 
         [Fact]
@@ -125,6 +125,7 @@ namespace CaldaLia.Tests
             // Shift key, so these words start a text of their own.
             Assert.Equal("द्वितीय", Type(program, "f}rh;"));
             Assert.Equal("र्फि", Type(program, "fQZ"));
+            Assert.Equal("झिझक खेत", Type(program, "f>>d [ksr"));
         }
 
         // ch7 marks the half थ, which ा completes to थ (fLFkj: स् थ् ि ा र).
