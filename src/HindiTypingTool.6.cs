@@ -299,6 +299,7 @@ namespace CaldaLia
 					{
 						V = unilShiftltr(ckey, key);
 						letter = V.ToString();
+						if (V == 'थ') ch7 = true; else ch7 = false;
 						// phl keeps hl as it stood before this key, since a match below sets hl to
 						// true.
 						if (hl) phl = true; else phl = false;
@@ -339,7 +340,6 @@ namespace CaldaLia
 								c = '$';hl = true; full_letter = false;
 							}
 						}
-						if (V == 'थ') ch7 = true; else ch7 = false;
 					}
 					// This is reached only when k is "F" and hl is not set, so the new letter is
 					// written with ि after it.

@@ -413,6 +413,9 @@ namespace CaldaLia
                         {
                             w = unilShiftltr(ckey, key);
                             letter = w.ToString();
+                            // ch7 marks थ. The े case uses it, together with prvk2 "F" and phl, to
+                            // add ो without erasing the previous character.
+                            if (w == 'थ') ch7 = true; else ch7 = false;
                             // phl copies hl at the top of each pass, before this pass may set hl.
                             // On a break it therefore holds hl from before this key. If the second
                             // match below runs without a break, later passes set phl to true.
@@ -447,9 +450,6 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
-                            // ch7 marks थ. The े case uses it, together with prvk2 "F" and phl, to
-                            // add ो without erasing the previous character.
-                            if (w == 'थ') ch7 = true; else ch7 = false;
                         }
                         if (k == "F" && key != "OemOpenBrackets" && key != "K" && !hl)
                         {

@@ -425,6 +425,8 @@ namespace CaldaLia
                             // before this pass.
                             shiftChar = unilShiftltr(ckey, key);
                             letter = shiftChar.ToString();
+                            if (shiftChar == 2341) ch7 = true;
+                            else ch7 = false;
                             if (hl == true) phl = true;
                             else phl = false;
                             if (key == halfKeys[n] && k != "F")
@@ -476,8 +478,6 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
-                            if (shiftChar == 2341) ch7 = true;
-                            else ch7 = false;
 
                         }
 

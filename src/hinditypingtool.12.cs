@@ -480,6 +480,13 @@ namespace CaldaLia
                             // the loop read that value.
                             w = unilShiftltr(ckey, key);
                             letter = w.ToString();
+                            // ch7 records whether w equals this numeric char code. Only this line
+                            // sets ch7, and the unshifted default case reads it later, so it keeps
+                            // its value across unshifted keys.
+                            if (w == 2341)
+                        ch7 = true;
+                            else
+                                ch7 = false;
                             if (hl == true)
                                 phl = true;
                             
@@ -546,13 +553,6 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
-                            // ch7 records whether w equals this numeric char code. Only this line
-                            // sets ch7, and the unshifted default case reads it later, so it keeps
-                            // its value across unshifted keys.
-                            if (w == 2341)
-                        ch7 = true;
-                            else
-                                ch7 = false;
 
                         }
                         

@@ -457,6 +457,11 @@ namespace CaldaLia
                             // holds the value from the last call.
                             res = unilShiftltr(ckey, key);
                             letter = res.ToString();
+                            // ch7 records whether res is थ. The unshifted े case and default case
+                            // read it.
+                            if (res == 'थ')
+                                ch7 = true;
+                            else ch7 = false;
                             // phl keeps the hl value from before this key, so later branches can
                             // tell whether a half letter was already pending.
                             if (hl == true)
@@ -510,11 +515,6 @@ namespace CaldaLia
                                 letter1 = res.ToString() + c1.ToString() + c2.ToString();
                                 c = '$'; hl = true; full_letter = false;
                             }
-                            // ch7 records whether res is थ. The unshifted े case and default case
-                            // read it.
-                            if (res == 'थ')
-                                ch7 = true;
-                            else ch7 = false;
                         }
 
                         // With k == "F" and no half letter pending, the character ahead of this

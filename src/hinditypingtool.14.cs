@@ -441,6 +441,7 @@ namespace CaldaLia
                             
                             res = unilShiftltr(ckey, key);
                             letter = res.ToString();
+                            if (res == '\u0925')ch7 = true; else ch7 = false;
                             // phl records hl as it was before this key changes it; the check at
                             // 390 compares the two.
                             if (hl)phl = true;else phl=false;
@@ -493,7 +494,6 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
-                            if (res == '\u0925')ch7 = true; else ch7 = false;
                         }
                         // This block handles a consonant after k "F" when no half form is pending.
                         if (k == "F" && key!="OemOpenBrackets"&&key!="K" && !hl)

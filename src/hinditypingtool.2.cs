@@ -443,6 +443,16 @@ namespace CaldaLia
                         {
                             ltr = this.unilShiftltr(ckey, key);
                             letter = ltr.ToString();
+                            // ch7 records whether ltr equals a fixed code point. The default case
+                            // of the unshifted path reads it before moving a 'ि'.
+                            if (ltr == 2341)
+                            {
+                                ch7 = true;
+                            }
+                            else
+                            {
+                                ch7 = false;
+                            }
                             // phl keeps the value hl had before this key changes it.
                             if (hl)
                             {
@@ -492,16 +502,6 @@ namespace CaldaLia
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
-                            }
-                            // ch7 records whether ltr equals a fixed code point. The default case
-                            // of the unshifted path reads it before moving a 'ि'.
-                            if (ltr == 2341)
-                            {
-                                ch7 = true;
-                            }
-                            else
-                            {
-                                ch7 = false;
                             }
                         }
                         // After F, except for the OemOpenBrackets and K keys and while hl is

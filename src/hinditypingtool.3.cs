@@ -97,6 +97,12 @@ namespace CaldaLia
                                 ltr = (unilShiftltr(ckey,key));
                                 
                                 letter = ltr.ToString();
+                                // ch7 marks that the shifted mapping gave 'थ'. The 'े' case and
+                                // the default unshifted case read it.
+                                if (ltr =='थ')
+                                    ch7 = true;
+                                else
+                                    ch7 = false;
                                
                                 // phl records hl before this key can change it. The later test on
                                 // prvk "F" therefore sees whether hl was already set by an earlier
@@ -164,12 +170,6 @@ namespace CaldaLia
                                     full_letter = false;
 
                                 }
-                                // ch7 marks that the shifted mapping gave 'थ'. The 'े' case and
-                                // the default unshifted case read it.
-                                if (ltr =='थ')
-                                    ch7 = true;
-                                else
-                                    ch7 = false;
                             }
 
                             // Listed keys also end up here when k is "F" and hl is clear, because

@@ -460,6 +460,12 @@ namespace CaldaLia
                             {
                                 v = unilShiftltr(ckey, key);
                                 letter = v.ToString();
+                                // The code point is compared against 2341. ch7 feeds the ो and
+                                // default cases of the unshifted branch.
+                                if (v == 2341)
+                                    ch7 = true;
+                                else
+                                    ch7 = false;
                                 // phl keeps the value hl had before this key. Later keys read it
                                 // to know whether a half letter was pending one step back.
                                 if (hl == true)
@@ -521,12 +527,6 @@ namespace CaldaLia
                                     hl = true;
                                     full_letter = false;
                                 }
-                                // The code point is compared against 2341. ch7 feeds the ो and
-                                // default cases of the unshifted branch.
-                                if (v == 2341)
-                                    ch7 = true;
-                                else
-                                    ch7 = false;
                                 
                             }
                             

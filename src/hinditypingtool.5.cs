@@ -377,6 +377,12 @@ namespace CaldaLia
                         {
                             shiftChar = unilShiftltr(ckey, key);
                             letter = shiftChar.ToString();
+                            // ch7 is read by the unshifted े and default branches to decide
+                            // whether the earlier text is erased before the new sign is written.
+                            if(shiftChar == 2341)
+                                ch7 = true;
+                            else
+                                ch7 = false;
                             // phl is copied from hl before hl changes below, so phl always holds
                             // the value hl had on the previous pass or keystroke.
                             if (hl == true)
@@ -443,13 +449,6 @@ namespace CaldaLia
                                 hl = true;                               
                                 full_letter = false;
                             }
-
-                            // ch7 is read by the unshifted े and default branches to decide
-                            // whether the earlier text is erased before the new sign is written.
-                            if(shiftChar == 2341)
-                                ch7 = true;
-                            else
-                                ch7 = false;
 
                         }
                         if(k=="F" && key != "OemOpenBrackets" && key!="K" && !hl)

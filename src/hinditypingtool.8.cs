@@ -450,6 +450,10 @@ namespace CaldaLia
                                 fletter = unilShiftltr(ckey, key);
 
                                 letter = Convert.ToString(fletter);
+                                // ch7 records whether this key gave code point 2341. It is read by
+                                // the (char)2375 case and by the plain default, which skip or
+                                // change a correction for it.
+                                if ((Char)(fletter) == 2341) ch7 = true; else ch7 = false;
 
                                 // phl keeps the hl value from before this key. After hl is set
                                 // just below, phl tells whether the previous key had also left a
@@ -510,10 +514,6 @@ namespace CaldaLia
                                 
                                 
                           
-                                // ch7 records whether this key gave code point 2341. It is read by
-                                // the (char)2375 case and by the plain default, which skip or
-                                // change a correction for it.
-                                if ((Char)(fletter) == 2341) ch7 = true; else ch7 = false;
 
                           
      

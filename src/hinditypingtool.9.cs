@@ -440,6 +440,10 @@ namespace CaldaLia
                         {
                             cc = unilShiftltr(ckey, key);
                             letter = cc + "";
+                            // ch7 records whether cc equals the code 2341. It is read by the 'े'
+                            // and default cases of the unshifted path.
+                            if (cc == 2341) ch7 = true;
+                            else ch7 = false;
                             // phl is copied from hl before the match below sets hl. At the
                             // matching item it therefore holds hl as the previous keystroke left
                             // it, and the check at 385 relies on that one-step delay.
@@ -488,10 +492,6 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
-                            // ch7 records whether cc equals the code 2341. It is read by the 'े'
-                            // and default cases of the unshifted path.
-                            if (cc == 2341) ch7 = true;
-                            else ch7 = false;
                         }
                         if (k == "F" && key != "OemOpenBrackets" && key != "K" && hl!=true)
                         {

@@ -427,6 +427,12 @@ namespace CaldaLia
                         {
                             u = unilShiftltr(ckey, key);
                             letter = u.ToString();
+                            // ch7 is set at the top of every pass, so a pass that matches and
+                            // breaks has set it too. The char is compared by its UTF-16 code.
+                            if (u == 2341)
+                                ch7 = true;
+                            else
+                                ch7 = false;
                             if (hl)
                                 phl = true;
                             else
@@ -476,12 +482,6 @@ namespace CaldaLia
                                 hl = true;
                                 full_letter = false;
                             }
-                            // ch7 is recomputed on every pass, so after the loop it reflects the u
-                            // of the last pass. The char is compared by its UTF-16 code.
-                            if (u == 2341)
-                                ch7 = true;
-                            else
-                                ch7 = false;
 
                         }
                         // A k of "F" never takes the loop's first branch, and the second branch
