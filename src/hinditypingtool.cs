@@ -905,6 +905,8 @@ namespace CaldaLia
                     case 'ध':
                     case 'श':
                         key2 = "";
+                        // This half letter is not the half थ that ch7 marks for the default case.
+                        ch7 = false;
                         if (k != "F")
                         {
 

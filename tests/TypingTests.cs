@@ -86,7 +86,7 @@ namespace CaldaLia.Tests
         [Fact]
         public void HalfLettersJoinWithSigns()
         {
-            Assert.Equal("ख खु खा क्रि ख्रि थि", Type("Notepad", "[k [kq [kk fdz f[kz fFk"));
+            Assert.Equal("ख खु खा क्रि ख्रि थि पश्चिम", Type("Notepad", "[k [kq [kk fdz f[kz fFk if'pe"));
         }
 
         [Fact]
