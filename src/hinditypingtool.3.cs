@@ -611,8 +611,8 @@ namespace CaldaLia
                                 // otherwise. The vowel sign is 'ो'/'ौ' when prvk is "K" and
                                 // 'े'/'ै' otherwise.
                                 case "S":
-// Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
-val = key2 == "आ";
+                                    // Only Shift+S (ौ or ै) leaves key2 "आ"; val picks the sign from it.
+                                    val = key2 == "आ";
 
                                     if (prvk == "K")
                                     {

@@ -255,8 +255,7 @@ namespace CaldaLia
                                     break;
                                 case "Q":
                                     // A letter of 'फ' gets one backspace (two, and 'ि' again, after F)
-                                    // and no 'ु'. Any other
-                                    // letter gets two backspaces and 'ु' appended.
+                                    // and no 'ु'. Any other letter gets two backspaces and 'ु' appended.
                                     if (letter != 'फ'.ToString())
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
