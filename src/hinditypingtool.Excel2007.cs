@@ -1,9 +1,6 @@
 namespace CaldaLia
 {
 	using System.Windows.Forms;
-	using WF = System.Windows.Forms;
-	using System.Xml.Serialization;
-	using System.Runtime.CompilerServices;
 	
 	partial class hinditypingtool
 	{

@@ -1,9 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using System.Runtime;
-using System.Xml.XPath;
-using System.Globalization;
 
 namespace CaldaLia
 {
@@ -37,7 +33,7 @@ namespace CaldaLia
                         {
                         SendKeys.SendWait("द");
                         SendKeys.SendWait("्");
-                        SendKeys.SendWait(Convert.ToString('ध', CultureInfo.InvariantCulture) + c1);
+                        SendKeys.SendWait(Convert.ToString('ध') + c1);
                         SendKeys.SendWait("{BACKSPACE}");
                         }
                         else
@@ -45,7 +41,7 @@ namespace CaldaLia
                             // The same conjunct, but with k "F" the held 'ि' follows it.
                             SendKeys.SendWait("द");
                             SendKeys.SendWait("्");
-                            SendKeys.SendWait(Convert.ToString('ध', CultureInfo.InvariantCulture) + c1);
+                            SendKeys.SendWait(Convert.ToString('ध') + c1);
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ि");
                         }

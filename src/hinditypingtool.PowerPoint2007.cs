@@ -1,6 +1,4 @@
-using Microsoft.Win32;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 
 namespace CaldaLia
 {

@@ -1,6 +1,4 @@
-using System.Security.Permissions;
 using System.Windows.Forms;
-using System.Xml.XPath;
 
 namespace CaldaLia
 {
