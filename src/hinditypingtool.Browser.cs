@@ -16,8 +16,7 @@ namespace CaldaLia
         {
             if (isDownShift)
             {
-                char left = ckey;
-                switch (left)
+                switch (ckey)
                 {
                     case '0':
                         if (k != "F")
@@ -364,9 +363,6 @@ namespace CaldaLia
 
                     case 'W':
                         {
-                            // letter is copied once so every test in this case reads the same
-                            // value.
-                            string str3 = letter;
                             if (((prvk == "F") || (prvk == "H")) || ((prvk == "OemOpenBrackets") || (prvk == "Oem7")) || ((prvk == "OemPeriod") || (prvk == "OemQuestion")))
                             {
                                 val = true;
@@ -375,7 +371,7 @@ namespace CaldaLia
                             {
                                 // After V then K, the previous character becomes 'ऑ'. If the last
                                 // letter was ट, the sign 'ॉ' is used instead.
-                                if (str3 != 'ट'.ToString())
+                                if (letter != 'ट'.ToString())
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait('ऑ'.ToString());
@@ -387,7 +383,7 @@ namespace CaldaLia
                                     SendKeys.SendWait(ckey.ToString());
                                 }
                             }
-                            else if ((k == "Oemcomma") && (str3 != 'ढ'.ToString()))
+                            else if ((k == "Oemcomma") && (letter != 'ढ'.ToString()))
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait('ऍ'.ToString());
@@ -405,7 +401,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait('ॅ'.ToString());
                             }
-                            else if (((k == "K") && val) && (str3 != 'झ'.ToString()))
+                            else if (((k == "K") && val) && (letter != 'झ'.ToString()))
                             {
                                 ckey = 'ॅ';
                                 SendKeys.SendWait(ckey.ToString());
@@ -429,23 +425,23 @@ namespace CaldaLia
                         }
                     default:
                     {
-                        // Shifted keys listed here send ltr + c1 (or ltr + c1 + c2 after F) and
-                        // keep that text in letter1. Later keys can then backspace over it and
-                        // send it again.
-                        string[] strArray = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F",
+                        // Shifted keys listed here send shiftChar + c1 (or shiftChar + c1 + c2
+                        // after F) and keep that text in letter1. Later keys can then backspace
+                        // over it and send it again.
+                        string[] halfKeys = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F",
                             "H", "L", "Oem7", "X", "C", "OemQuestion" };
-                        char ltr = '$';
+                        char shiftChar = '$';
                         // The break inside this loop leaves only the for loop, not the switch, so
                         // the code after the loop still runs for that key. The array has 16
-                        // entries, so ltr always gets the value from unilShiftltr and never keeps
-                        // '$'.
-                        for (int i = 0; i < strArray.Length; i++)
+                        // entries, so shiftChar always gets the value from unilShiftltr and never
+                        // keeps '$'.
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
-                            ltr = this.unilShiftltr(ckey, key);
-                            letter = ltr.ToString();
-                            // ch7 records whether ltr equals a fixed code point. The default case
-                            // of the unshifted path reads it before moving a 'ि'.
-                            if (ltr == 2341)
+                            shiftChar = this.unilShiftltr(ckey, key);
+                            letter = shiftChar.ToString();
+                            // ch7 records whether shiftChar equals a fixed code point. The default
+                            // case of the unshifted path reads it before moving a 'ि'.
+                            if (shiftChar == 2341)
                             {
                                 ch7 = true;
                             }
@@ -462,11 +458,11 @@ namespace CaldaLia
                             {
                                 phl = false;
                             }
-                            if ((key == strArray[i]) && (k != "F"))
+                            if ((key == halfKeys[i]) && (k != "F"))
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(ltr.ToString() + c1);
-                                letter1 = ltr.ToString() + c1;
+                                SendKeys.SendWait(shiftChar.ToString() + c1);
+                                letter1 = shiftChar.ToString() + c1;
                                 // Setting c to '$' stops the c == '#' blocks after the loop from
                                 // running for this same key.
                                 c = '$';
@@ -481,7 +477,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(ltr.ToString() + c1 + c2);
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait('ि'.ToString());
                                 }
                                 else if ((((prvk == "F") && hl) && phl) && prvk2 == "K")
@@ -489,16 +485,16 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(ltr.ToString() + c1 + c2);
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait('ि'.ToString());
                                 }
                                 break;
                             }
-                            if (((key == strArray[i]) && (k == "F")) && hl)
+                            if (((key == halfKeys[i]) && (k == "F")) && hl)
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(ltr.ToString() + c1 + c2);
-                                letter1 = ltr.ToString() + c1 + c2;
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                letter1 = shiftChar.ToString() + c1 + c2;
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
@@ -512,37 +508,37 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(ltr.ToString() + c1 + 'व');
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + 'व');
                                 SendKeys.SendWait('ि'.ToString());
                             }
-                            // ltr is compared with a fixed code point. Setting ch4 here blocks val
-                            // from being set in the Shift+S case and the 'े' case.
-                            else if (ltr == 2333)
+                            // shiftChar is compared with a fixed code point. Setting ch4 here
+                            // blocks val from being set in the Shift+S case and the 'े' case.
+                            else if (shiftChar == 2333)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(ltr.ToString());
+                                SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait('ि'.ToString());
                                 ch4 = true;
                                 hl = false;
                             }
                             else
                             {
-                                // The keys V, B, M, N and Oemcomma send ltr alone. Every other key
-                                // sends ltr + c1 + c2.
+                                // The keys V, B, M, N and Oemcomma send shiftChar alone. Every
+                                // other key sends shiftChar + c1 + c2.
                                 if ((((key != "V") && (key != "B")) && (key != "M")) && ((key != "N") && (key != "Oemcomma")))
                                 {
                                     // After K nothing is removed first.
                                     if (prvk == "K")
                                     {
-                                        SendKeys.SendWait(ltr.ToString() + c1 + c2);
-                                        letter1 = ltr.ToString() + c1 + c2;
+                                        SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                        letter1 = shiftChar.ToString() + c1 + c2;
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(ltr.ToString() + c1 + c2);
+                                        SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                         SendKeys.SendWait('ि'.ToString());
-                                        letter1 = ltr.ToString() + c1 + c2;
+                                        letter1 = shiftChar.ToString() + c1 + c2;
                                     }
                                     hl = true;
                                 }
@@ -550,13 +546,13 @@ namespace CaldaLia
                                 {
                                     if (prvk == "K")
                                     {
-                                        SendKeys.SendWait(ltr.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString());
                                         SendKeys.SendWait('ि'.ToString());
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(ltr.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString());
                                         SendKeys.SendWait('ि'.ToString());
                                     }
                                     break;
@@ -713,8 +709,7 @@ namespace CaldaLia
                 // after the ख/ण/ध/श case sets it. The half_letter tests in the 'ा' case and the
                 // default case therefore see false.
                 half_letter = false;
-                char cur = c;
-                switch (cur)
+                switch (c)
                 {
                     // After K (unless ch2 is set), or after F with hl and ch5 false, the sign is
                     // merged through joinltr rather than typed.
@@ -737,20 +732,20 @@ namespace CaldaLia
                         }
                         else
                         {
-                            bool flag2;
-                            // flag2 is false when k is F, H, Oem7 or OemQuestion, when k is
+                            bool typeSign;
+                            // typeSign is false when k is F, H, Oem7 or OemQuestion, when k is
                             // OemOpenBrackets without ch5, when k is OemPeriod without ch4, or
                             // when hl is set. In those cases characters before the cursor are
                             // removed instead of adding 'ा'.
                             if (((k != "OemOpenBrackets") || ch5) && (((k != "Oem7") && (k != "OemQuestion")) && ((k != "H") && (k != "F"))) && (half_letter || (hl == false)))
                             {
-                                flag2 = (k != "OemPeriod") || ch4;
+                                typeSign = (k != "OemPeriod") || ch4;
                             }
                             else
                             {
-                                flag2 = false;
+                                typeSign = false;
                             }
-                            if (!flag2)
+                            if (!typeSign)
                             {
                                 // Three backspaces remove the pending text, and then 'ि' is typed
                                 // again.
@@ -894,9 +889,6 @@ namespace CaldaLia
 
                     case 'ं':
                         {
-                            // letter is copied once so every test in this case reads the same
-                            // value.
-                            string str4 = letter;
                             if (((prvk2 == "F") || (prvk2 == "H")) || ((prvk2 == "OemOpenBrackets") || (prvk2 == "Oem7")) || ((prvk2 == "OemPeriod") || (prvk2 == "OemQuestion")))
                             {
                                 val = true;
@@ -910,7 +902,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait('ँ'.ToString());
                                 }
-                                else if (str4 == 'ट'.ToString())
+                                else if (letter == 'ट'.ToString())
                                 {
                                     c = 'ँ';
                                     SendKeys.SendWait("{BACKSPACE}");
@@ -938,7 +930,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString());
                                 }
-                                else if ((prvk == "Oemcomma") && (str4 != 'ढ'.ToString()))
+                                else if ((prvk == "Oemcomma") && (letter != 'ढ'.ToString()))
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait('ए'.ToString());

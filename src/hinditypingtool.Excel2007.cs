@@ -288,23 +288,23 @@ namespace CaldaLia
 					SendKeys.SendWait("र"); {SendKeys.SendWait("ु");}
 					break;
 				default:
-					// Shifted keys whose names are listed here are sent as V followed by c1, and
-					// they set hl and half_letter. The loop stops at the first match.
-					string[] vv = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
-					char V = '$';
-					for (int i = 0; i < vv.Length; i++)
+					// Shifted keys whose names are listed here are sent as shiftChar followed by
+					// c1, and they set hl and half_letter. The loop stops at the first match.
+					string[] halfKeys = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+					char shiftChar = '$';
+					for (int i = 0; i < halfKeys.Length; i++)
 					{
-						V = unilShiftltr(ckey, key);
-						letter = V.ToString();
-						if (V == 'थ') ch7 = true; else ch7 = false;
+						shiftChar = unilShiftltr(ckey, key);
+						letter = shiftChar.ToString();
+						if (shiftChar == 'थ') ch7 = true; else ch7 = false;
 						// phl keeps hl as it stood before this key, since a match below sets hl to
 						// true.
 						if (hl) phl = true; else phl = false;
-						if (key == vv[i] && k != "F")
+						if (key == halfKeys[i] && k != "F")
 						{
 							half_letter = true;
-							SendKeys.SendWait(V.ToString() + c1.ToString());
-							letter1 = V.ToString() + c1.ToString();
+							SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
+							letter1 = shiftChar.ToString() + c1.ToString();
 							// Setting c to '$' keeps the c == '#' blocks further down from also
 							// sending a letter for this same key.
 							c = '$';hl = true; full_letter = false;
@@ -314,14 +314,14 @@ namespace CaldaLia
 								{
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-									SendKeys.SendWait(V.ToString() + c1.ToString() + c2.ToString());
+									SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
 									SendKeys.SendWait("ि");
 								}
 								else
 								{
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 									SendKeys.SendWait("{BACKSPACE}");
-									SendKeys.SendWait(V.ToString() + c1.ToString() + c2.ToString());
+									SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
 									SendKeys.SendWait("ि");
 								}
 							}
@@ -329,11 +329,11 @@ namespace CaldaLia
 						}
 						else
 						{
-							if (key == vv[i] && k == "F" && hl)
+							if (key == halfKeys[i] && k == "F" && hl)
 							{
 								half_letter = true;
-								SendKeys.SendWait(V.ToString() + c1.ToString() + c2.ToString());
-								letter1 = V.ToString() + c1.ToString() + c2.ToString();
+								SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+								letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
 								c = '$';hl = true; full_letter = false;
 							}
 						}
@@ -344,12 +344,12 @@ namespace CaldaLia
 					{
 						if (key == "Oem6") {
 							SendKeys.SendWait("{BACKSPACE}");
-							SendKeys.SendWait(V.ToString() + c1.ToString() + "व" );
+							SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + "व" );
 							SendKeys.SendWait("ि");
 						    }
-						else if (V == 'झ' ) {
+						else if (shiftChar == 'झ' ) {
 							SendKeys.SendWait("{BACKSPACE}");
-							SendKeys.SendWait(V.ToString()); 
+							SendKeys.SendWait(shiftChar.ToString()); 
 							SendKeys.SendWait("ि");
 							ch4 = true;
 							hl = false;
@@ -358,15 +358,15 @@ namespace CaldaLia
 							if (key != "V" && key != "B" && key != "M" && key != "N" && key != "Oemcomma")
 							{
 								if (prvk != "K")
-								{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(V.ToString() + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि"); letter1 = V.ToString() + c1.ToString() + c2.ToString(); }
+								{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि"); letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString(); }
 								else
-								{ SendKeys.SendWait(V.ToString() + c1.ToString() + c2.ToString()); letter1 = V.ToString() + c1.ToString() + c2.ToString(); }
+								{ SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString()); letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString(); }
 								hl = true;
 							}
 							else
 							{
-								if (prvk == "K") { SendKeys.SendWait(V.ToString()); SendKeys.SendWait("ि"); }
-								else { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(V.ToString()); SendKeys.SendWait("ि"); }
+								if (prvk == "K") { SendKeys.SendWait(shiftChar.ToString()); SendKeys.SendWait("ि"); }
+								else { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(shiftChar.ToString()); SendKeys.SendWait("ि"); }
 							}
 					}
 					else

@@ -17,9 +17,8 @@ namespace CaldaLia
         public void excelXP(char ckey, string key)
         {
 
-            String lastLetter;
-            String[] s;
-            char fletter;
+            String[] halfKeys;
+            char shiftChar;
 
             if (isDownShift == true)
             {
@@ -369,14 +368,12 @@ namespace CaldaLia
                         }
                         break;
                     case 'W':
-                        // lastLetter is captured before anything below can change letter.
-                        lastLetter = letter;
                         if (prvk == "F" || prvk=="H" || prvk=="OemOpenBrackets" || prvk=="Oem7" || prvk=="OemPeriod" || prvk=="OemQuestion") val = true;
                         if (k == "K" && prvk == "V")
                         {
                             // After 'ट' the V,K chain does not become 'ऑ'. Only the sign for code
                             // point 2377 replaces the last character.
-                            if (lastLetter != Convert.ToString('ट'))
+                            if (letter != Convert.ToString('ट'))
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(Convert.ToString('ऑ'));
@@ -389,7 +386,7 @@ namespace CaldaLia
                             }
 
                         }
-                        else if (k == "Oemcomma" && lastLetter != Convert.ToString('ढ'))
+                        else if (k == "Oemcomma" && letter != Convert.ToString('ढ'))
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait(Convert.ToString('ऍ'));
@@ -407,7 +404,7 @@ namespace CaldaLia
                             SendKeys.SendWait(Convert.ToString('ॅ'));
 
                         }
-                        else if (k == "K" && val == true && lastLetter != Convert.ToString('झ'))
+                        else if (k == "K" && val == true && letter != Convert.ToString('झ'))
                         {
                             ckey = (char)(2373);
                             SendKeys.SendWait(Convert.ToString(ckey));
@@ -431,25 +428,25 @@ namespace CaldaLia
                     default:
                         // Keys in this list produce a half form when shifted. Any other key falls
                         // through to the full-letter handling after the loop.
-                        s = new String[] {"E","R","T","Y","U","I","O","P","D","F","H","L","Oem7","X","C","OemQuestion"};
+                        halfKeys = new String[] {"E","R","T","Y","U","I","O","P","D","F","H","L","Oem7","X","C","OemQuestion"};
 
                         
-                            fletter =  '$';
+                            shiftChar =  '$';
 
                             
-                            for (int j = 0; j < s.Length; j++)
+                            for (int i = 0; i < halfKeys.Length; i++)
                             {
                                  
-                                // fletter is recomputed on every pass, but the loop stops at the
-                                // first matching key through the break below. fletter therefore
+                                // shiftChar is recomputed on every pass, but the loop stops at the
+                                // first matching key through the break below. shiftChar therefore
                                 // keeps the value for this key after the loop.
-                                fletter = unilShiftltr(ckey, key);
+                                shiftChar = unilShiftltr(ckey, key);
 
-                                letter = Convert.ToString(fletter);
+                                letter = Convert.ToString(shiftChar);
                                 // ch7 records whether this key gave code point 2341. It is read by
                                 // the (char)2375 case and by the plain default, which skip or
                                 // change a correction for it.
-                                if ((Char)(fletter) == 2341) ch7 = true; else ch7 = false;
+                                if (shiftChar == 2341) ch7 = true; else ch7 = false;
 
                                 // phl keeps the hl value from before this key. After hl is set
                                 // just below, phl tells whether the previous key had also left a
@@ -459,11 +456,11 @@ namespace CaldaLia
                                 // For a listed key, the letter plus c1 is sent as a half form and
                                 // remembered in letter1. letter1 is what later keys retype when
                                 // they need to rebuild the cluster.
-                                if (key == s[j] && k != "F")
+                                if (key == halfKeys[i] && k != "F")
                                  {
                                         half_letter = true;
-                                        SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1));
-                                        letter1 = Convert.ToString(fletter) + Convert.ToString(c1);
+                                        SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1));
+                                        letter1 = Convert.ToString(shiftChar) + Convert.ToString(c1);
                                         // Setting c to '$' keeps the two c == '#' blocks further
                                         // down from also running for this key.
                                         c = '$';
@@ -482,7 +479,7 @@ namespace CaldaLia
 
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1) + Convert.ToString(c2));
+                                                SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
                                                 SendKeys.SendWait("ि");
                                             }
                                             else
@@ -491,17 +488,17 @@ namespace CaldaLia
 
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1) + Convert.ToString(c2));
+                                                SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
                                                 SendKeys.SendWait("ि");
                                             }
                                         }          
                                         break;
                                 }
-                                else if (key == s[j] && k =="F" && hl==true)
+                                else if (key == halfKeys[i] && k =="F" && hl==true)
                                 {
                                       half_letter = true;
-                                        SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1) + Convert.ToString(c2));
-                                        letter1 = Convert.ToString(fletter) + Convert.ToString(c1) + Convert.ToString(c2);
+                                        SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
+                                        letter1 = Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2);
                                         c = '$';
                                         hl = true;
                                         full_letter = false;
@@ -525,17 +522,17 @@ namespace CaldaLia
                                     if (key == "Oem6")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1) + 'व');
+                                        SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + 'व');
 
                                          SendKeys.SendWait("ि");
                                     }
                                     // Code point 2333 gets a single-character swap plus 'ि'. ch4
                                     // is then set so that the next key does not raise val from
                                     // prvk.
-                                    else if ((Char)(fletter) == 2333)
+                                    else if (shiftChar == 2333)
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(fletter));
+                                        SendKeys.SendWait(Convert.ToString(shiftChar));
                                         SendKeys.SendWait("ि");
                                         ch4 = true;
                                         hl = false;
@@ -545,7 +542,7 @@ namespace CaldaLia
                                         // When prvk is "K", no 'ि' is added here.
                                         if (prvk != "K")
                                         {
-                                            SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1) + Convert.ToString(c2));
+                                            SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
                                             
                                             SendKeys.SendWait("ि");
 
@@ -553,7 +550,7 @@ namespace CaldaLia
                                         }
                                         else
                                         {
-                                            SendKeys.SendWait(Convert.ToString(fletter) + Convert.ToString(c1) + Convert.ToString(c2));
+                                            SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
                                             letter1 = Convert.ToString(letter) + Convert.ToString(c1) + Convert.ToString(c2);
                                         }
                                         hl = true;
@@ -562,12 +559,12 @@ namespace CaldaLia
                                     {
                                             if (prvk == "K")
                                         {
-                                           SendKeys.SendWait(Convert.ToString(fletter));
+                                           SendKeys.SendWait(Convert.ToString(shiftChar));
                                             SendKeys.SendWait("ि");
                                         }
                                         else
                                         {
-                                           SendKeys.SendWait(Convert.ToString(fletter));
+                                           SendKeys.SendWait(Convert.ToString(shiftChar));
                                             SendKeys.SendWait("ि");
                                         }
 
@@ -638,14 +635,14 @@ namespace CaldaLia
                               default:
                                                         // ch is true only for code point 2335. It blocks the
                                                         // V to 'आ' and 'औ' swaps on the next keys.
-                                                        if (c == ((Char)(2335))) 
+                                                        if (c == 2335) 
                                                            ch = true;
                                                         else
                                                            ch = false;
                                                         // ch1 is true only for code point 2338. It stops the
                                                         // (char)2375 case from turning Oemcomma into 'ऐ'. It
                                                         // is cleared after every plain key.
-                                                        if (c == (char)(2338)) ch1 = true; else ch1 = false;
+                                                        if (c == 2338) ch1 = true; else ch1 = false;
                                                         SendKeys.SendWait(Convert.ToString(c));
                                                         // A 'ि' held for k "F" is already on screen after
                                                         // the half letter. Four characters are removed, the
@@ -846,7 +843,6 @@ namespace CaldaLia
                         break;
                     case (char)(2306):
                         {
-                            lastLetter = letter;
                             // Unlike the other cases, val is taken from prvk2 here, because the
                             // chain checked below is one key longer.
                             if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion") val = true;
@@ -860,7 +856,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(Convert.ToString('ँ'));
                                 }
-                                else if (lastLetter == Convert.ToString('ट'))
+                                else if (letter == Convert.ToString('ट'))
                                 {
                                     c = (char)(2305);
                                     SendKeys.SendWait("{BACKSPACE}");
@@ -891,7 +887,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(Convert.ToString(c));
                                 }
-                                else if (prvk == "Oemcomma" && lastLetter != Convert.ToString('ढ') )
+                                else if (prvk == "Oemcomma" && letter != Convert.ToString('ढ') )
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(Convert.ToString('ए'));

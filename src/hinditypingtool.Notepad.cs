@@ -16,9 +16,8 @@ namespace CaldaLia
         /// </summary>
         public void notepad(char ckey, string key)
         {
-            string cur_letter;
-            string[] ar;
-            char u;
+            string[] halfKeys;
+            char shiftChar;
             // Shifted keys go through unilShiftltr and the cases below. Unshifted keys go through
             // uniltr.
             if (isDownShift)
@@ -353,14 +352,11 @@ namespace CaldaLia
                         }
                         break;
                     case 'W':
-                        // cur_letter copies letter. The tests for "ट", "ढ" and "झ" below read this
-                        // copy.
-                        cur_letter = letter;
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion")
                             val = true;
                         if (k == "K" && prvk == "V")
                         {
-                            if (cur_letter != "ट")
+                            if (letter != "ट")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ऑ".ToString());
@@ -374,7 +370,7 @@ namespace CaldaLia
 
 
                         }
-                        else if (k == "Oemcomma" && cur_letter != "ढ")
+                        else if (k == "Oemcomma" && letter != "ढ")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ऍ".ToString());
@@ -390,7 +386,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ॅ".ToString());
                         }
-                        else if (k == "K" && val == true && cur_letter != "झ")
+                        else if (k == "K" && val == true && letter != "झ")
                         {
                             ckey = 'ॅ';
                             SendKeys.SendWait(ckey.ToString());
@@ -413,21 +409,20 @@ namespace CaldaLia
 
                         break;
                     default:
-                        // The list holds sixteen distinct key names. A listed key sends u, c1 and
-                        // c2 together. Since the names differ, at most one pass can take either
-                        // branch.
-                        ar = new string[16] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
-                        // The list is never empty, so the loop always overwrites u before it is
-                        // read below.
-                        u = '$';
-                        int i1 = 0;
-                        for (i1 = 0; i1 < ar.Length; i1++)
+                        // The list holds sixteen distinct key names. A listed key sends shiftChar,
+                        // c1 and c2 together. Since the names differ, at most one pass can take
+                        // either branch.
+                        halfKeys = new string[16] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+                        // The list is never empty, so the loop always overwrites shiftChar before
+                        // it is read below.
+                        shiftChar = '$';
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
-                            u = unilShiftltr(ckey, key);
-                            letter = u.ToString();
+                            shiftChar = unilShiftltr(ckey, key);
+                            letter = shiftChar.ToString();
                             // ch7 is set at the top of every pass, so a pass that matches and
                             // breaks has set it too. The char is compared by its UTF-16 code.
-                            if (u == 2341)
+                            if (shiftChar == 2341)
                                 ch7 = true;
                             else
                                 ch7 = false;
@@ -435,14 +430,14 @@ namespace CaldaLia
                                 phl = true;
                             else
                                 phl = false;
-                            if (key == ar[i1] && k != "F")
+                            if (key == halfKeys[i] && k != "F")
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(u.ToString() + c1.ToString() + c2.ToString());
-                                // letter1 stores the same three characters just sent (u, c1 and
-                                // c2). Later branches can remove them with three backspaces and
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                // letter1 stores the same three characters just sent (shiftChar, c1
+                                // and c2). Later branches can remove them with three backspaces and
                                 // send them again inside a longer sequence.
-                                letter1 = (u.ToString() + c1.ToString() + c2.ToString());
+                                letter1 = (shiftChar.ToString() + c1.ToString() + c2.ToString());
 
                                 // With c set to '$', neither of the c == '#' tests after the loop
                                 // can match on this keystroke. A matched key therefore types only
@@ -470,11 +465,11 @@ namespace CaldaLia
                                 }
                                 break;
                             }
-                            else if (key == ar[i1] && k == "F" && hl == true)
+                            else if (key == halfKeys[i] && k == "F" && hl == true)
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(u.ToString() + c1.ToString() + c2.ToString());
-                                letter1 = (u.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                letter1 = (shiftChar.ToString() + c1.ToString() + c2.ToString());
 
                                 c = '$';
                                 hl = true;
@@ -491,28 +486,28 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(u.ToString() + c1.ToString() + ('व').ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + ('व').ToString());
                                 SendKeys.SendWait("ि".ToString());
                             }
                             else if (key != "V" && key != "B" && key != "M" && key != "Oemcomma" && key != "OemPeriod")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(u.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                 SendKeys.SendWait("ि".ToString());
-                                letter1 = (u.ToString() + c1.ToString() + c2.ToString());
+                                letter1 = (shiftChar.ToString() + c1.ToString() + c2.ToString());
                                 // hl ends false only for that one fixed code. Otherwise letter1 is
                                 // marked for reuse, like the sequences sent by the loop.
-                                if (u == 2341)
+                                if (shiftChar == 2341)
                                     hl = false;
                                 else
                                     hl = true;
                             }
                             else
                             {
-                                // V, B, M, Oemcomma and OemPeriod get u and 'ि' only, with no c1
-                                // or c2.
+                                // V, B, M, Oemcomma and OemPeriod get shiftChar and 'ि' only, with
+                                // no c1 or c2.
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(u.ToString());
+                                SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि".ToString());
                             }
 
@@ -768,7 +763,6 @@ namespace CaldaLia
                         ch2 = false;
                         break;
                     case 'ं':
-                        cur_letter = letter;
                         // Unlike the 'े' case and the shifted 'S' and 'W' cases, val here is set
                         // from prvk2, not prvk.
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion")
@@ -780,7 +774,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ँ".ToString());
                             }
-                            else if (cur_letter == "ट")
+                            else if (letter == "ट")
                             {
                                 c = 'ँ';
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -812,7 +806,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString());
                             }
-                            else if (prvk == "Oemcomma" && cur_letter != "ढ")
+                            else if (prvk == "Oemcomma" && letter != "ढ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ए".ToString());

@@ -446,20 +446,20 @@ namespace CaldaLia
                         // Key names that give a half letter on the shifted layer. A match sends
                         // the letter followed by c1, sets hl and clears full_letter, so the next
                         // key can build on it.
-                        string[] arlp = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion"};
+                        string[] halfKeys = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion"};
 
 
-                        char res = '$';
-                        for (int i = 0; i < arlp.Length; i++)
+                        char shiftChar = '$';
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
 
-                            // res and letter are refreshed on every pass. After the loop, res
-                            // holds the value from the last call.
-                            res = unilShiftltr(ckey, key);
-                            letter = res.ToString();
-                            // ch7 records whether res is थ. The unshifted े case and default case
-                            // read it.
-                            if (res == 'थ')
+                            // shiftChar and letter are refreshed on every pass. After the loop,
+                            // shiftChar holds the value from the last call.
+                            shiftChar = unilShiftltr(ckey, key);
+                            letter = shiftChar.ToString();
+                            // ch7 records whether shiftChar is थ. The unshifted े case and default
+                            // case read it.
+                            if (shiftChar == 'थ')
                                 ch7 = true;
                             else ch7 = false;
                             // phl keeps the hl value from before this key, so later branches can
@@ -468,14 +468,14 @@ namespace CaldaLia
                                 phl = true;
                             else
                                 phl = false;
-                            if (key == arlp[i] && k != "F")
+                            if (key == halfKeys[i] && k != "F")
                             {
                                 half_letter = true;
 
-                                SendKeys.SendWait(res.ToString() + c1.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
                                 // letter1 records what was just sent, so later keys can send it
                                 // again after erasing it.
-                                letter1 = res.ToString() + c1.ToString();
+                                letter1 = shiftChar.ToString() + c1.ToString();
                                 // c is set to '$' so that the c == '#' branches further down do
                                 // not also run for this key.
                                 c = '$'; hl = true; full_letter = false;
@@ -491,7 +491,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(res.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                         SendKeys.SendWait("ि");
                                     }
                                     else
@@ -499,7 +499,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(res.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                         SendKeys.SendWait("ि");
                                     }
                                 }
@@ -507,12 +507,12 @@ namespace CaldaLia
                                 // Stops at the first match, so the half letter is sent only once.
                                 break;
                             }
-                            else if (key == arlp[i] && k == "F" && hl == true)
+                            else if (key == halfKeys[i] && k == "F" && hl == true)
                             {
                                 half_letter = true;
 
-                                SendKeys.SendWait(res.ToString() + c1.ToString() + c2.ToString());
-                                letter1 = res.ToString() + c1.ToString() + c2.ToString();
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                 c = '$'; hl = true; full_letter = false;
                             }
                         }
@@ -524,15 +524,15 @@ namespace CaldaLia
                                 if (key == "Oem6")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(res.ToString() + c1.ToString() +"व");
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() +"व");
                                     SendKeys.SendWait("ि");
                                 }
                                 // For झ, ch4 is set. The S and े cases skip setting val while ch4
                                 // is set, the unshifted ा case reads it for OemPeriod, and the ा
                                 // and W cases clear it.
-                                else if (res == 'झ'){
+                                else if (shiftChar == 'झ'){
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(res.ToString());
+                                SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
                                 hl = false;
@@ -542,14 +542,14 @@ namespace CaldaLia
                                 if (prvk != "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(res.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                     SendKeys.SendWait("ि");
-                                    letter1 = res.ToString() + c1.ToString() + c2.ToString();
+                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                 }
                                 else
                                 {
-                                    SendKeys.SendWait(res.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = res.ToString() + c1.ToString() + c2.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                 }
                                 hl = true;
                             }
@@ -558,13 +558,13 @@ namespace CaldaLia
 
                                 if (prvk == "K")
                                 {
-                                    SendKeys.SendWait(res.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(res.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                 }
                                 

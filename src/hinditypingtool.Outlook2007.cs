@@ -385,17 +385,14 @@ namespace CaldaLia
                         break;
 
                     case 'W':
-                        // s holds letter as it was on entry, because the later tests compare
-                        // against it after other state may change.
-                        string s = letter;
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion")
                             val = true;
 
-                        // K after V turns the previous character into ऑ. A ट in s gets the sign ॉ
-                        // instead of the full vowel.
+                        // K after V turns the previous character into ऑ. A ट in letter gets the
+                        // sign ॉ instead of the full vowel.
                         if (k == "K" && prvk == "V")
                         {
-                            if (s != "ट")
+                            if (letter != "ट")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait('ऑ'.ToString());
@@ -407,7 +404,7 @@ namespace CaldaLia
                                 SendKeys.SendWait(ckey.ToString());
                             }
                         }
-                        else if (k == "Oemcomma" && s != "ढ")
+                        else if (k == "Oemcomma" && letter != "ढ")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('ऍ'.ToString());
@@ -423,7 +420,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('ॅ'.ToString());
                         }
-                        else if (k == "K" && val == true && s!= "झ")
+                        else if (k == "K" && val == true && letter!= "झ")
                         {
                             ckey = 'ॅ';
                             SendKeys.SendWait(ckey.ToString());
@@ -469,21 +466,21 @@ namespace CaldaLia
 
                         // Keys whose shifted letter is sent as a half letter instead of a full
                         // one. The entries are distinct, so at most one index matches.
-                        string[] arr = new string[16] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
-                        // '$' is only a starting value. The loop always assigns w because the
-                        // array is never empty.
-                        char w = '$';
-                        for (int i = 0; i < arr.Length; i++)
+                        string[] halfKeys = new string[16] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+                        // '$' is only a starting value. The loop always assigns shiftChar because
+                        // the array is never empty.
+                        char shiftChar = '$';
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
                             // unilShiftltr runs on every pass, including passes that do not match.
-                            // w ends up holding the value from the last call, and the checks after
-                            // the loop read that value.
-                            w = unilShiftltr(ckey, key);
-                            letter = w.ToString();
-                            // ch7 records whether w equals this numeric char code. Only this line
-                            // sets ch7, and the unshifted default case reads it later, so it keeps
-                            // its value across unshifted keys.
-                            if (w == 2341)
+                            // shiftChar ends up holding the value from the last call, and the
+                            // checks after the loop read that value.
+                            shiftChar = unilShiftltr(ckey, key);
+                            letter = shiftChar.ToString();
+                            // ch7 records whether shiftChar equals this numeric char code. Only
+                            // this line sets ch7, and the unshifted default case reads it later, so
+                            // it keeps its value across unshifted keys.
+                            if (shiftChar == 2341)
                         ch7 = true;
                             else
                                 ch7 = false;
@@ -496,12 +493,13 @@ namespace CaldaLia
                             // Half-letter path for the listed keys when k is not "F". letter1
                             // stores exactly what was sent, so a later correction can erase it and
                             // send it again.
-                            if (key == arr[i] && k != "F")
+                            if (key == halfKeys[i] && k != "F")
                             {
                                 half_letter = true;
-                                // Sends w followed by c1 and keeps that same text in letter1.
-                                SendKeys.SendWait(w.ToString() + c1.ToString());
-                                letter1 = w.ToString() + c1;
+                                // Sends shiftChar followed by c1 and keeps that same text in
+                                // letter1.
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
+                                letter1 = shiftChar.ToString() + c1;
 
 
                                 // Setting c to '$' keeps the two c == '#' blocks below from
@@ -521,7 +519,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(w.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                         SendKeys.SendWait('ि'.ToString());
                                         }
                                         else
@@ -529,7 +527,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(w.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                         SendKeys.SendWait('ि'.ToString());
                                         }
                                         
@@ -541,13 +539,13 @@ namespace CaldaLia
                             // match.
                             break;
                             }
-                            else if (key == arr[i] && k == "F" && hl == true)
+                            else if (key == halfKeys[i] && k == "F" && hl == true)
                             {
                                 half_letter = true;
                                 // With k "F", c2 is appended as well, and letter1 records all
                                 // three characters.
-                                SendKeys.SendWait(w.ToString() + c1.ToString() + c2.ToString());
-                                letter1 = w.ToString() + c1 + c2;
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                letter1 = shiftChar.ToString() + c1 + c2;
 
                                 c = '$';
                                 hl = true;
@@ -562,21 +560,21 @@ namespace CaldaLia
                             // has changed nothing here.
                             if (k == "F" && key != "OemOpenBrackets" && key != "K" && hl == false)
                         {
-                            // Oem6 sends 'व' where other keys send c2, and the w code test and the
-                            // key-list test are skipped for it.
+                            // Oem6 sends 'व' where other keys send c2, and the shiftChar code test
+                            // and the key-list test are skipped for it.
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(w.ToString() + c1.ToString() + 'व');
+                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + 'व');
                                 SendKeys.SendWait('ि'.ToString());
                             }
-                            // Compares w by its numeric char code. ch4 set here stops the
+                            // Compares shiftChar by its numeric char code. ch4 set here stops the
                             // OemPeriod test in the ा case and the val tests in the S and े cases
                             // from firing on the next key.
-                            else if (w == 2333)
+                            else if (shiftChar == 2333)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(w.ToString());
+                                SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait('ि'.ToString());
                                 ch4 = true;
                                 hl = false;
@@ -588,17 +586,17 @@ namespace CaldaLia
                                 if (prvk != "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(w.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                     SendKeys.SendWait('ि'.ToString());
                                     // letter1 matches the text just sent so the next correction
                                     // can send it again.
-                                    letter1 = w.ToString() + c1.ToString() + c2.ToString();
+                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                 }
                                 else
                                 {
 
-                                    SendKeys.SendWait(w.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = w.ToString() + c1.ToString() + c2.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
 
                                 }
                                 hl = true;
@@ -607,16 +605,16 @@ namespace CaldaLia
                             else
                             {
                             
-                            // When prvk is "K", nothing is erased before w and ि.
+                            // When prvk is "K", nothing is erased before shiftChar and ि.
                             if (prvk == "K")
                                 {
-                                    SendKeys.SendWait(w.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait('ि'.ToString());
                                 }
                                 else
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(w.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait('ि'.ToString());
                                 }
 
@@ -944,12 +942,11 @@ namespace CaldaLia
                         break;
 
                     case 'ं':
-                        string s = letter;
                         // Unlike the other cases, val here is decided by prvk2, not prvk.
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion")
                             val = true;
                         // W then this key after V yields ँ. When prvk is "K", आ or ा is sent
-                        // first, depending on whether s is ट.
+                        // first, depending on whether letter is ट.
                         if (k == "W" && prvk2 == "V" && ch2 == false)
                         {
                             if(prvk != "K")
@@ -957,7 +954,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('ँ'.ToString());
                             }
-                            else if (s == "ट")
+                            else if (letter == "ट")
                             {
                                 c = 'ँ';
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -986,7 +983,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString());
                             }
-                            else if (prvk == "Oemcomma" && s != "ढ")
+                            else if (prvk == "Oemcomma" && letter != "ढ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait('ए'.ToString());

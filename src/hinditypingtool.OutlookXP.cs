@@ -338,13 +338,10 @@ namespace CaldaLia
                         }
                         break;
                     case 'W':
-                        string e;
-                        // e holds letter for the ट, ढ and झ comparisons below.
-                        e = letter;
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion")val =true;
                         if (k == "K" && prvk == "V")
                         {
-                            if (e != "ट") 
+                            if (letter != "ट") 
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ऑ");
@@ -356,7 +353,7 @@ namespace CaldaLia
                                 SendKeys.SendWait(ckey.ToString());
                             }
                         }
-                        else if (k == "Oemcomma" && e!="ढ")
+                        else if (k == "Oemcomma" && letter!="ढ")
                         {
                             // After Oemcomma, unless letter is ढ, the last character becomes ऍ.
                             SendKeys.SendWait("{BACKSPACE}");
@@ -374,7 +371,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ॅ");
                         }
-                        else if (k == "K" && val && e !="झ")
+                        else if (k == "K" && val && letter !="झ")
                         {
                             ckey = '\u0945';
                             SendKeys.SendWait(ckey.ToString());
@@ -428,28 +425,28 @@ namespace CaldaLia
                         SendKeys.SendWait("।");
                         break;
                     default:
-                        string[] uchar;
-                        char res;
-                        int i;
-                        // Keys in this list are first typed as a half form, res followed by c1.
-                        uchar = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C","OemQuestion" };
-                        // '$' is only a starting value; the loop always overwrites res because
-                        // uchar is never empty.
-                        res = '$';
-                        for (i = 0; i < uchar.Length; i++)
+                        string[] halfKeys;
+                        char shiftChar;
+                        // Keys in this list are first typed as a half form, shiftChar followed by
+                        // c1.
+                        halfKeys = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C","OemQuestion" };
+                        // '$' is only a starting value; the loop always overwrites shiftChar
+                        // because halfKeys is never empty.
+                        shiftChar = '$';
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
                             
-                            res = unilShiftltr(ckey, key);
-                            letter = res.ToString();
-                            if (res == '\u0925')ch7 = true; else ch7 = false;
+                            shiftChar = unilShiftltr(ckey, key);
+                            letter = shiftChar.ToString();
+                            if (shiftChar == '\u0925')ch7 = true; else ch7 = false;
                             // phl records hl as it was before this key changes it; the check at
                             // 390 compares the two.
                             if (hl)phl = true;else phl=false;
-                            if (key == uchar[i] && k != "F")
+                            if (key == halfKeys[i] && k != "F")
                             {
                                     half_letter = true;
-                                    SendKeys.SendWait(res.ToString() + c1);
-                                    letter1 = res.ToString() + c1;
+                                    SendKeys.SendWait(shiftChar.ToString() + c1);
+                                    letter1 = shiftChar.ToString() + c1;
                                     // Setting c to '$' keeps the c == '#' blocks below from
                                     // running for this same key.
                                     c = '$';
@@ -467,7 +464,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             
-                                            SendKeys.SendWait(res.ToString() + c1 + c2);
+                                            SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             SendKeys.SendWait("ि");
                                         }
                                         else
@@ -475,7 +472,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(res.ToString() + c1 + c2);
+                                            SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             SendKeys.SendWait("ि");
                                         }
                                     }
@@ -483,13 +480,13 @@ namespace CaldaLia
                                 // form is sent only once.
                                 break;
                             }
-                            else if (key == uchar[i] && k == "F" && hl)
+                            else if (key == halfKeys[i] && k == "F" && hl)
                             {
-                                // There is no break here. Because the entries in uchar are
+                                // There is no break here. Because the entries in halfKeys are
                                 // distinct, no later entry can match the same key.
                                 half_letter = true;
-                                SendKeys.SendWait(res.ToString() + c1 + c2);
-                                letter1 = res.ToString() + c1 + c2;
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                letter1 = shiftChar.ToString() + c1 + c2;
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
@@ -501,13 +498,13 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(res.ToString() + c1 + "व");
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
-                            else if (res == '\u091D')
+                            else if (shiftChar == '\u091D')
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(res.ToString());
+                                SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
                                 hl = false;
@@ -519,14 +516,14 @@ namespace CaldaLia
                                 if (prvk != "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(res.ToString() + c1 + c2);
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
-                                    letter1 = res.ToString() + c1 + c2;
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 else
                                 {
-                                    SendKeys.SendWait(res.ToString() + c1 + c2);
-                                    letter1 = res.ToString() + c1 + c2;
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 hl = true;
                             }
@@ -535,13 +532,13 @@ namespace CaldaLia
                             {
                                 if (prvk == "K")
                                 {
-                                    SendKeys.SendWait(res.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(res.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                 }
                             }
@@ -822,8 +819,6 @@ namespace CaldaLia
                     // ं looks at prvk2, not prvk, to set val, because the W key has been pressed
                     // in between.
                     case '\u0902'://ं
-                        string e;
-                        e = letter;
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion")val = true;
                         // After V then W the last character becomes ँ. With prvk "K" it becomes ा
                         // and ँ, using the sign after ट and the independent आ otherwise.
@@ -834,7 +829,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ँ");
                             }
-                            else if (e == "ट")
+                            else if (letter == "ट")
                             {
                                 c = '\u0901';
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -863,7 +858,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString());
                             }
-                            else if (prvk== "Oemcomma" && e!="ढ")
+                            else if (prvk== "Oemcomma" && letter!="ढ")
                             {
                                 // After Oemcomma, unless letter is ढ, the last character becomes ए
                                 // followed by ँ.

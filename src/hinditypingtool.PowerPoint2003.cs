@@ -346,15 +346,14 @@ namespace CaldaLia
                         }
                         break;
                     case 'W':
-                        // e captures letter before any branch runs. Unlike the S case, val here
-                        // does not check ch4. Both val and ch4 are cleared at the end.
-                        string e = letter;
+                        // Unlike the S case, val here does not check ch4. Both val and ch4 are
+                        // cleared at the end.
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion") val = true;
                         // After prvk "V", k "K" gives the full vowel ऑ. If letter was ट, only the
                         // sign ॉ replaces the last character.
                         if (k == "K" && prvk == "V")
                         {
-                            if (e != "ट")
+                            if (letter != "ट")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ऑ");
@@ -366,7 +365,7 @@ namespace CaldaLia
                                 SendKeys.SendWait(ckey.ToString());
                             }
                         }
-                        else if (k == "Oemcomma" && e != "ढ")
+                        else if (k == "Oemcomma" && letter != "ढ")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ऍ");
@@ -382,7 +381,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ॅ");
                         }
-                        else if (k == "K" && val && e != "झ")
+                        else if (k == "K" && val && letter != "झ")
                         {
                             ckey = 'ॅ';
                             SendKeys.SendWait(ckey.ToString());
@@ -402,28 +401,28 @@ namespace CaldaLia
                         ch4 = false;
                         break;
                     default:
-                        // Keys listed in s produce a half letter (w followed by c1). Any other key
-                        // falls through to the checks after the loop.
-                        string[] s = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+                        // Keys listed in halfKeys produce a half letter (shiftChar followed by c1).
+                        // Any other key falls through to the checks after the loop.
+                        string[] halfKeys = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
                         // '$' marks "no letter yet". Setting c to '$' below also keeps the c ==
                         // '#' branches after the loop from running for this key.
-                        char w = '$';
-                        for (int x = 0; x < s.Length; x++)
+                        char shiftChar = '$';
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
-                            w = unilShiftltr(ckey, key);
-                            letter = w.ToString();
+                            shiftChar = unilShiftltr(ckey, key);
+                            letter = shiftChar.ToString();
                             // ch7 marks थ. The े case uses it, together with prvk2 "F" and phl, to
                             // add ो without erasing the previous character.
-                            if (w == 'थ') ch7 = true; else ch7 = false;
+                            if (shiftChar == 'थ') ch7 = true; else ch7 = false;
                             // phl copies hl at the top of each pass, before this pass may set hl.
                             // On a break it therefore holds hl from before this key. If the second
                             // match below runs without a break, later passes set phl to true.
                             if (hl) phl = true; else phl = false;
-                            if (key == s[x] && k != "F")
+                            if (key == halfKeys[i] && k != "F")
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(w.ToString() + c1);
-                                letter1 = w.ToString() + c1;
+                                SendKeys.SendWait(shiftChar.ToString() + c1);
+                                letter1 = shiftChar.ToString() + c1;
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
@@ -435,16 +434,16 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(w.ToString() + c1 + c2);
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
                                 }
                                 break;
                             }
-                            if (key == s[x] && k == "F" && hl)
+                            if (key == halfKeys[i] && k == "F" && hl)
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(w.ToString() + c1 + c2);
-                                letter1 = w.ToString() + c1 + c2;
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                letter1 = shiftChar.ToString() + c1 + c2;
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
@@ -457,15 +456,15 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(w.ToString() + c1 + "व");
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
                             // झ sets ch4, which stops the next S or े key from setting val, and it
                             // clears hl.
-                            else if (w == 'झ')
+                            else if (shiftChar == 'झ')
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(w.ToString());
+                                SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
                                 hl = false;
@@ -474,14 +473,14 @@ namespace CaldaLia
                             {
                                 if (prvk != "K")
                                 {
-                                    SendKeys.SendWait(w.ToString() + c1 + c2);
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
-                                    letter1 = w.ToString() + c1 + c2;
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 else
                                 {
-                                    SendKeys.SendWait(w.ToString() + c1 + c2);
-                                    letter1 = w.ToString() + c1 + c2;
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 hl = true;
                             }
@@ -489,13 +488,13 @@ namespace CaldaLia
                             {
                                 if (prvk == "K")
                                 {
-                                    SendKeys.SendWait(w.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(w.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                 }
                             }
@@ -588,7 +587,8 @@ namespace CaldaLia
                                         break;
                                 }
                             }
-                            // half_letter stays true only for keys that matched an entry in s.
+                            // half_letter stays true only for keys that matched an entry in
+                            // halfKeys.
                             half_letter = false;
                         }
                         break;
@@ -738,11 +738,9 @@ namespace CaldaLia
                         ch2 = false;
                         break;
                     case 'ं':
-                        // e holds letter from before this key. val here is taken from prvk2, not
-                        // prvk.
-                        string e = letter;
+                        // val here is taken from prvk2, not prvk.
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion") val = true;
-                        // W after V gives ँ. Depending on prvk and e, the last character is
+                        // W after V gives ँ. Depending on prvk and letter, the last character is
                         // replaced by ँ alone, by ा + ँ, or by आ + ँ.
                         if (k == "W" && prvk2 == "V" && !ch2)
                         {
@@ -751,7 +749,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ँ");
                             }
-                            else if (e == "ट")
+                            else if (letter == "ट")
                             {
                                 c = 'ँ';
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -776,7 +774,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("ा");
                                 SendKeys.SendWait(c.ToString());
                             }
-                            else if (prvk == "Oemcomma" && e != "ढ")
+                            else if (prvk == "Oemcomma" && letter != "ढ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ए");

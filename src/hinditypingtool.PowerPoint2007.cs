@@ -21,8 +21,8 @@ namespace CaldaLia
             {
                 // For these key names the default case sends the shifted letter followed by c1 and
                 // records hl, half_letter and letter1. Other keys skip that sending in the loop.
-                string[] keys = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
-                char cc = '$';
+                string[] halfKeys = new string[] { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+                char shiftChar = '$';
                 switch (ckey)
                 {
                     // "द" and "्" are sent, then "ध" plus c1, and the final backspace removes that
@@ -352,9 +352,9 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter1);
                                         // letter1 is sent again, and one backspace then drops its
-                                        // last character. Example: if letter1 holds cc + c1 + c2
-                                        // (three characters), two of them remain ahead of letter
-                                        // and "ि".
+                                        // last character. Example: if letter1 holds shiftChar + c1
+                                        // + c2 (three characters), two of them remain ahead of
+                                        // letter and "ि".
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait(letter);
                                         System.Windows.Forms.SendKeys.SendWait("ि" + "");
@@ -430,33 +430,34 @@ namespace CaldaLia
                         break;
 
                     default:
-                        // keys has no duplicates, so at most one item equals key. The first branch
-                        // breaks out of the loop. The "F" branch does not, so cc, letter, phl and
-                        // ch7 are recomputed for the remaining items. keys is never empty, so cc
-                        // is always replaced before the code after the loop reads it.
-                        foreach (var item in keys)
+                        // halfKeys has no duplicates, so at most one halfKey equals key. The first
+                        // branch breaks out of the loop. The "F" branch does not, so shiftChar,
+                        // letter, phl and ch7 are recomputed for the remaining items. halfKeys is
+                        // never empty, so shiftChar is always replaced before the code after the
+                        // loop reads it.
+                        foreach (var halfKey in halfKeys)
                         {
-                            cc = unilShiftltr(ckey, key);
-                            letter = cc + "";
-                            // ch7 records whether cc equals the code 2341. It is read by the 'े'
-                            // and default cases of the unshifted path.
-                            if (cc == 2341) ch7 = true;
+                            shiftChar = unilShiftltr(ckey, key);
+                            letter = shiftChar + "";
+                            // ch7 records whether shiftChar equals the code 2341. It is read by the
+                            // 'े' and default cases of the unshifted path.
+                            if (shiftChar == 2341) ch7 = true;
                             else ch7 = false;
                             // phl is copied from hl before the match below sets hl. At the
                             // matching item it therefore holds hl as the previous keystroke left
                             // it, and the check at 385 relies on that one-step delay.
                             if (hl == true) phl = true;
                             else phl = false;
-                            if (key == item && k != "F")
+                            if (key == halfKey && k != "F")
                             {
                                 half_letter = true;
-                                System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "");
+                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "");
                                 // Setting c to '$' makes both c == '#' checks further down false
                                 // for this keystroke, so the half form just sent gets no second
                                 // output.
                                 c = '$';
                                 hl = true;
-                                letter1 = cc + "" + c1 + "";
+                                letter1 = shiftChar + "" + c1 + "";
                                 full_letter = false;
                                 if (prvk == "F" && hl == true && phl==true)
                                 {
@@ -466,7 +467,7 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "" + c2 + "");
+                                        System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
                                         System.Windows.Forms.SendKeys.SendWait("ि" + "");
                                     }
                                     else
@@ -474,18 +475,18 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "" + c2 + "");
+                                        System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
                                         System.Windows.Forms.SendKeys.SendWait("ि" + "");
                                     }
                                 }
                                 break;
                             }
-                            else if (key == item && k == "F" && hl)
+                            else if (key == halfKey && k == "F" && hl)
                             {
 
                                 half_letter = true;
-                                System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "" + c2 + "");
-                                letter1 = cc + "" + c1 + "" + c2 + "";
+                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
+                                letter1 = shiftChar + "" + c1 + "" + c2 + "";
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
@@ -493,19 +494,20 @@ namespace CaldaLia
                         }
                         if (k == "F" && key != "OemOpenBrackets" && key != "K" && hl!=true)
                         {
-                            // After Oem6 the cc test and the key-list test are skipped.
+                            // After Oem6 the shiftChar test and the key-list test are skipped.
                             if (key == "Oem6")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "" + "व");
+                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + "व");
                                 System.Windows.Forms.SendKeys.SendWait("ि" + "");
                             }
-                            // On this numeric match cc is sent alone with "ि". ch4 is set, which
-                            // stops val from being raised in cases 'S' and 'े', and hl is cleared.
-                            else if (cc == 2333)
+                            // On this numeric match shiftChar is sent alone with "ि". ch4 is set,
+                            // which stops val from being raised in cases 'S' and 'े', and hl is
+                            // cleared.
+                            else if (shiftChar == 2333)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + cc + "");
+                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "");
                                 System.Windows.Forms.SendKeys.SendWait("ि" + "");
                                 ch4 = true;
                                 hl = false;
@@ -517,30 +519,30 @@ namespace CaldaLia
                                 // later resending.
                                 if (prvk != "K")
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "" + c2 + "");
+                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
                                     System.Windows.Forms.SendKeys.SendWait("ि" + "");
-                                    letter1 = cc + "" + c1 + "" + c2 + "";
+                                    letter1 = shiftChar + "" + c1 + "" + c2 + "";
                                 }
                                 else
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + cc + "" + c1 + "" + c2 + "");
-                                    letter1 = cc + "" + c1 + "" + c2 + "";
+                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
+                                    letter1 = shiftChar + "" + c1 + "" + c2 + "";
                                 }
                                 hl = true;
                             }
                             else
                             {
-                                // For V, B, M, N and Oemcomma only cc and "ि" are sent. The
+                                // For V, B, M, N and Oemcomma only shiftChar and "ि" are sent. The
                                 // previous character is deleted first unless prvk is "K".
                                 if (prvk == "K")
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + cc + "");
+                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "");
                                     System.Windows.Forms.SendKeys.SendWait("ि" + "");
                                 }
                                 else
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + cc + "");
+                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "");
                                     System.Windows.Forms.SendKeys.SendWait("ि" + "");
                                 }
                             }

@@ -349,15 +349,12 @@ namespace CaldaLia
                         break;
 
                     case 'W':
-                        // lastLetter holds the letter stored by earlier calls; none of the
-                        // branches below changes letter.
-                        string lastLetter = letter;
                         // Unlike shifted 'S', ch4 does not block val here.
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion")
                             val = true;
                         if (k == "K" && prvk == "V")
                         {
-                            if (lastLetter != "\u091F")
+                            if (letter != "\u091F")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("\u0911");
@@ -369,7 +366,7 @@ namespace CaldaLia
                                 SendKeys.SendWait(ckey.ToString());
                             }
                         }
-                        else if (k == "Oemcomma" && lastLetter != "\u0922")
+                        else if (k == "Oemcomma" && letter != "\u0922")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("\u090D");
@@ -385,7 +382,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("\u0945");
                         }
-                        else if (k == "K" && val == true && lastLetter != "\u091D")
+                        else if (k == "K" && val == true && letter != "\u091D")
                         {
                             ckey = '\u0945';
                             SendKeys.SendWait(ckey.ToString());
@@ -415,9 +412,8 @@ namespace CaldaLia
                         // '$' is only a starting value, and each pass replaces it with the result
                         // of unilShiftltr.
                         char shiftChar = '$';
-                        int n = 0;
 
-                        for (; n < halfKeys.Length; n++)
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
 
                             // unilShiftltr is called with the same arguments on every pass, and
@@ -429,7 +425,7 @@ namespace CaldaLia
                             else ch7 = false;
                             if (hl == true) phl = true;
                             else phl = false;
-                            if (key == halfKeys[n] && k != "F")
+                            if (key == halfKeys[i] && k != "F")
                             {
                                 // श॓ कि स्तिथि
                                 half_letter = true;
@@ -465,7 +461,7 @@ namespace CaldaLia
                                 break;
 
                             }
-                            else if (key == halfKeys[n] && k == "F" && hl == true)
+                            else if (key == halfKeys[i] && k == "F" && hl == true)
                             {
                                 // फकार के लिए
                                 half_letter = true;
@@ -818,7 +814,6 @@ namespace CaldaLia
                         break;
 
                     case '\u0902':
-                        string lastLetter = letter;
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion")
                             val = true;
                         if (k == "W" && prvk2 == "V" && ch2 == false)
@@ -828,7 +823,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("\u0901");
                             }
-                            else if (lastLetter == "\u091F")
+                            else if (letter == "\u091F")
                             {
                                 c = '\u0901';
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -856,7 +851,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString());
                             }
-                            else if (prvk == "Oemcomma" && lastLetter != "\u0922")
+                            else if (prvk == "Oemcomma" && letter != "\u0922")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("\u090F");

@@ -387,16 +387,15 @@ namespace CaldaLia
                         }
                         break;
                     case 'W':
-                        // m keeps the letter in effect when this key arrives. The tests below
-                        // compare against it (ट, ढ, झ).
-                        string m = letter;
+                        // The tests below compare the letter in effect when this key arrives
+                        // (ट, ढ, झ).
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion")
                             val = true;
                         // After k "K" with prvk "V", the last character becomes the independent
                         // vowel ऑ. The exception is ट, where the sign ॉ replaces it instead.
                         if (k == "K" && prvk=="V")
                         {
-                            if (m != "ट")
+                            if (letter != "ट")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("ऑ");
@@ -410,7 +409,7 @@ namespace CaldaLia
                             }
                             
                         }
-                        else if (k == "Oemcomma" && m!="ढ")
+                        else if (k == "Oemcomma" && letter!="ढ")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("ऍ");
@@ -427,7 +426,7 @@ namespace CaldaLia
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("ॅ");
                         }
-                        else if (k=="K" && val && m!="झ")
+                        else if (k=="K" && val && letter!="झ")
                         {
                             ckey = 'ॅ';
                             System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
@@ -451,17 +450,17 @@ namespace CaldaLia
                         break;
                     default:
                         // Key names that produce a half letter in this branch. There are 16
-                        // entries, so the loop runs at least once and v is always assigned before
-                        // it is used below.
-                        string[] l = {"E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion"};
-                        char v='$';
-                            for (int i=0;i<l.Length;i++)
+                        // entries, so the loop runs at least once and shiftChar is always assigned
+                        // before it is used below.
+                        string[] halfKeys = {"E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion"};
+                        char shiftChar='$';
+                            for (int i=0;i<halfKeys.Length;i++)
                             {
-                                v = unilShiftltr(ckey, key);
-                                letter = v.ToString();
+                                shiftChar = unilShiftltr(ckey, key);
+                                letter = shiftChar.ToString();
                                 // The code point is compared against 2341. ch7 feeds the ो and
                                 // default cases of the unshifted branch.
-                                if (v == 2341)
+                                if (shiftChar == 2341)
                                     ch7 = true;
                                 else
                                     ch7 = false;
@@ -472,15 +471,15 @@ namespace CaldaLia
                                 else
                                     phl = false;
                                 
-                                if (key == l[i] && k!="F")
+                                if (key == halfKeys[i] && k!="F")
                                 {
                                     // A matching key with k not equal to "F" sends the letter with
                                     // c1 and records that text in letter1. That is the text later
                                     // keys resend when they rebuild the cluster.
                                     half_letter = true;
                                     
-                                    System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString());
-                                    letter1 = v.ToString() + c1.ToString();
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
+                                    letter1 = shiftChar.ToString() + c1.ToString();
                                     // Setting c to '$' stops the c == '#' blocks below from
                                     // running for this key.
                                     c = '$';
@@ -493,13 +492,13 @@ namespace CaldaLia
                                         {
                                             // Four backspaces when prvk2 is not "K", three when it
                                             // is. The target holds one character fewer after a "K"
-                                            // key, and then v, c1, c2 and ि are sent in Unicode
-                                            // order.
+                                            // key, and then shiftChar, c1, c2 and ि are sent in
+                                            // Unicode order.
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString() + c2.ToString());
+                                            System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                             System.Windows.Forms.SendKeys.SendWait("ि");
                                         }
                                         else
@@ -508,7 +507,7 @@ namespace CaldaLia
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
 
-                                            System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString() + c2.ToString());
+                                            System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                             System.Windows.Forms.SendKeys.SendWait("ि");
                                         }
                                     }
@@ -517,11 +516,11 @@ namespace CaldaLia
                                     // update below does not run in the matching iteration.
                                     break;
                                 }
-                                else if (key == l[i] && k=="F" && hl)
+                                else if (key == halfKeys[i] && k=="F" && hl)
                                 {
                                     half_letter = true;
-                                    System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = v.ToString() + c1.ToString() + c2.ToString();
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                     c = '$';
                                     hl = true;
                                     full_letter = false;
@@ -538,17 +537,17 @@ namespace CaldaLia
                                     if (key == "Oem6")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString() + "व");
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + "व");
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
 
                                 // The code point is compared against 2333. ch4 set here changes
                                 // how the shifted 'S' key and the unshifted ा and े keys treat the
                                 // previous key.
-                                else if (v == 2333)
+                                else if (shiftChar == 2333)
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait(v.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
                                     System.Windows.Forms.SendKeys.SendWait("ि");
                                     ch4 = true;
                                     hl = false;
@@ -560,14 +559,14 @@ namespace CaldaLia
                                     if (prvk != "K")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString() + c2.ToString());
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                         System.Windows.Forms.SendKeys.SendWait("ि");
-                                        letter1 = v.ToString() + c1.ToString() + c2.ToString();
+                                        letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                     }
                                     else
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait(v.ToString() + c1.ToString() + c2.ToString());
-                                        letter1 = v.ToString() + c1.ToString() + c2.ToString();
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                        letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                     }
                                     hl = true;
                                 }
@@ -575,13 +574,13 @@ namespace CaldaLia
                                 {
                                     if (prvk == "K")
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait(v.ToString());
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(v.ToString());
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     
@@ -738,17 +737,17 @@ namespace CaldaLia
                         }
                         else
                         {
-                            bool blank;
-                            // blank is false for keys whose output has to be erased or merged with
-                            // this sign. Only when it is true is ा simply appended.
+                            bool typeSign;
+                            // typeSign is false for keys whose output has to be erased or merged
+                            // with this sign. Only when it is true is ा simply appended.
                             if ((k == "OemOpenBrackets" && ch5==false) || k == "Oem7" || k == "OemQuestion" || k == "H" || k=="F" || (half_letter==false && hl) || (k == "OemPeriod" && ch4==false))
                             {
-                                blank = false;
+                                typeSign = false;
                             }
                             else
-                                blank = true;
+                                typeSign = true;
                            
-                            if (blank==false)
+                            if (typeSign==false)
                             {
                                 // Three backspaces and then ि, which leaves the sign after the
                                 // remaining text.
@@ -895,7 +894,6 @@ namespace CaldaLia
                         ch2 = false;
                         break;
                     case 'ं':
-                        string m = letter;
                         // val is cleared at the end of this case, so it only steers the choices
                         // below.
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion")
@@ -907,7 +905,7 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("ँ");
                             }
-                            else if (m=="ट")
+                            else if (letter=="ट")
                             {
                                 // After ट with prvk "K", the last character is replaced by ा
                                 // followed by ँ.
@@ -939,7 +937,7 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
-                            else if(prvk=="Oemcomma" && m!="ढ")
+                            else if(prvk=="Oemcomma" && letter!="ढ")
                             {
                                 // After Oemcomma, except with ढ, the last character becomes ए with
                                 // ँ.

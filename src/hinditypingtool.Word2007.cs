@@ -78,26 +78,25 @@ namespace CaldaLia
                     #region  other letters
                     default:
                         {
-                            // ltr is assigned on the first loop pass and Letter is never empty, so
-                            // after the loop ltr always holds the unilShiftltr result for ckey and
-                            // key.
-                            char ltr = '$';
-                            int i = 0;
+                            // shiftChar is assigned on the first loop pass and halfKeys is never
+                            // empty, so after the loop shiftChar always holds the unilShiftltr
+                            // result for ckey and key.
+                            char shiftChar = '$';
                             // Only keys named here take the half-form logic inside the loop. Any
                             // other key passes through the loop without sending anything and is
                             // handled after it. The entries are unique, so at most one of them
                             // matches.
-                            string[] Letter = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+                            string[] halfKeys = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
 
-                            for (i = 0; i <Letter.Length; i++)
+                            for (int i = 0; i <halfKeys.Length; i++)
                             {
                               
-                                ltr = (unilShiftltr(ckey,key));
+                                shiftChar = unilShiftltr(ckey,key);
                                 
-                                letter = ltr.ToString();
+                                letter = shiftChar.ToString();
                                 // ch7 marks that the shifted mapping gave 'थ'. The 'े' case and
                                 // the default unshifted case read it.
-                                if (ltr =='थ')
+                                if (shiftChar =='थ')
                                     ch7 = true;
                                 else
                                     ch7 = false;
@@ -109,14 +108,14 @@ namespace CaldaLia
                                     phl = true;
                                 else
                                     phl= false;
-                                // With k other than "F", ltr goes out with c1 and hl is set. c is
-                                // moved to '$' so the '#' blocks after the loop do not also fire
-                                // for this key, and the loop ends.
-                                if (key == Letter[i] && k != "F")
+                                // With k other than "F", shiftChar goes out with c1 and hl is set.
+                                // c is moved to '$' so the '#' blocks after the loop do not also
+                                // fire for this key, and the loop ends.
+                                if (key == halfKeys[i] && k != "F")
                                 {
                                     half_letter = true;
-                                    SendKeys.SendWait(ltr.ToString() + c1.ToString());
-                                    letter1 = ltr.ToString() + c1.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
+                                    letter1 = shiftChar.ToString() + c1.ToString();
 
                                     c = '$';
                                     hl = true;
@@ -138,7 +137,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(ltr.ToString() + c1.ToString() + c2.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                             SendKeys.SendWait("ि");
                                         }
 
@@ -147,7 +146,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(ltr.ToString() + c1.ToString() + c2.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                             SendKeys.SendWait("ि");
 
                                         }
@@ -158,11 +157,11 @@ namespace CaldaLia
                                 // Fires when k is "F" and hl is already set. It does not break,
                                 // but no later entry can match the same key, so nothing more is
                                 // sent from the loop.
-                                if (key == Letter[i] && k == "F" && hl)
+                                if (key == halfKeys[i] && k == "F" && hl)
                                 {
                                     half_letter = true;
-                                    SendKeys.SendWait(ltr.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = ltr.ToString() + c1.ToString() + c2.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
                                     c = '$';
                                     hl = true;
                                     full_letter = false;
@@ -179,16 +178,16 @@ namespace CaldaLia
                                 {
 
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(ltr.ToString() + c1.ToString() + 'व');
+                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + 'व');
                                     SendKeys.SendWait("ि");
                                 }
                                 // 'झ' is retyped alone with 'ि' after it. It sets ch4, which stops
                                 // val being set in the 'S' and 'े' cases and changes the 'ा' case
                                 // for k "OemPeriod". The 'ा' and 'W' cases clear ch4.
-                                else if (ltr == 'झ')
+                                else if (shiftChar == 'झ')
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(ltr.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                     ch4 = true;
                                     hl = false;
@@ -200,16 +199,16 @@ namespace CaldaLia
                                         if (prvk != "K")
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(ltr.ToString() + c1.ToString() + c2.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
                                             SendKeys.SendWait("ि");
-                                            letter1 = ltr.ToString() + c1.ToString() + c2.ToString();
+                                            letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
 
 
                                         }
                                         else
                                         {
-                                            SendKeys.SendWait(ltr.ToString() + c1.ToString() + c2.ToString());
-                                            letter1 = ltr.ToString() + c1.ToString() + c2.ToString();
+                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                            letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
 
                                         }
                                         hl = true;
@@ -218,13 +217,13 @@ namespace CaldaLia
                                     {
                                         if (prvk == "K")
                                         {
-                                            SendKeys.SendWait(ltr.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString());
                                             SendKeys.SendWait("ि");
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(ltr.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString());
                                             SendKeys.SendWait("ि");
                                         }
                                     }
@@ -386,9 +385,8 @@ namespace CaldaLia
                     #region 'W'
                     case 'W':
 
-                        // This case never changes letter, so A2 holds the last letter set by an
-                        // earlier key. The 'ट', 'झ' and 'ढ' checks below read that letter.
-                        string A2 = letter;
+                        // The 'ट', 'झ' and 'ढ' checks below read the last letter set by an earlier
+                        // key; this case never changes letter.
                         
 
                         // val is false between calls: every case that sets it also clears it
@@ -402,7 +400,7 @@ namespace CaldaLia
                         // produced.
                         if (k == "K" && prvk == "V")
                         {
-                            if (A2 != "ट")
+                            if (letter != "ट")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
 
@@ -419,7 +417,7 @@ namespace CaldaLia
 
                         }
                         else
-                            if (k == "Oemcomma" && A2 != "ढ")
+                            if (k == "Oemcomma" && letter != "ढ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ऍ");
@@ -440,7 +438,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("ॅ");
 
                                 }
-                                else if (k == "K" && val && A2 != "झ")
+                                else if (k == "K" && val && letter != "झ")
                                 {
                                     ckey = 'ॅ';
                                     SendKeys.SendWait(ckey.ToString());
@@ -1026,10 +1024,8 @@ namespace CaldaLia
                         ch2 = false; 
                         break;
 
-                    // A1 holds the last letter set by an earlier key. val is tested against prvk2
-                    // here, not prvk as in the 'W' case.
+                    // val is tested against prvk2 here, not prvk as in the 'W' case.
                     case 'ं':
-                        string A1 = letter;
 
                         if (prvk2 == "F" || prvk2 == "H" || prvk2 == "OemOpenBrackets" || prvk2 == "Oem7" || prvk2 == "OemPeriod" || prvk2 == "OemQuestion" )
                             val = true;
@@ -1044,7 +1040,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("ँ");
                             }
                             else
-                                if (A1 == "ट")
+                                if (letter == "ट")
                                 {
                                     c = 'ँ';
                                     SendKeys.SendWait("{BACKSPACE}");
@@ -1083,7 +1079,7 @@ namespace CaldaLia
                                     {
                                         // After 'ढ' only the chandrabindu replaces the character
                                         // before. Any other letter gets 'ए' plus 'ँ'.
-                                        if (A1 != "ढ")
+                                        if (letter != "ढ")
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("ए");

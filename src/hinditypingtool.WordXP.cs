@@ -259,17 +259,13 @@ namespace CaldaLia
                         break;
                         
                     case 'W':                            
-                        // e keeps letter as it was before this key, for the ट, ढ and झ checks
-                        // below.
-                        string e = letter;
-
                         if (prvk == "F" || prvk == "H" || prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion")
 
                             val = true;    
 
                         if (k == "K" && prvk == "V")
                         {
-                            if (e != "ट")
+                            if (letter != "ट")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ऑ");
@@ -283,7 +279,7 @@ namespace CaldaLia
                             }
                         }
 
-                        else if (k == "Oemcomma" && e != "ढ")
+                        else if (k == "Oemcomma" && letter != "ढ")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ऍ");
@@ -302,7 +298,7 @@ namespace CaldaLia
                             SendKeys.SendWait("ॅ");
                         }
 
-                        else if ((k == "K") && (val) && (e != "झ"))
+                        else if ((k == "K") && (val) && (letter != "झ"))
                         {
                             ckey = 'ॅ';
                             SendKeys.SendWait(ckey.ToString());
@@ -370,9 +366,9 @@ namespace CaldaLia
                     
 
                     default:
-                        string[] keys = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
+                        string[] halfKeys = { "E", "R", "T", "Y", "U", "I", "O", "P", "D", "F", "H", "L", "Oem7", "X", "C", "OemQuestion" };
                         char shiftChar = '$';
-                        for (int i = 0; i < keys.Length; i++)
+                        for (int i = 0; i < halfKeys.Length; i++)
                         {
                             shiftChar = unilShiftltr(ckey, key);
                             letter = shiftChar.ToString();
@@ -392,7 +388,7 @@ namespace CaldaLia
                             // The loop breaks on the first match. Every pass reassigns shiftChar
                             // and letter, so both hold the last computed value whether or not a
                             // key matched.
-                            if (key == keys[i] && k!="F")
+                            if (key == halfKeys[i] && k!="F")
                             {
                                 
                                 half_letter = true;
@@ -437,7 +433,7 @@ namespace CaldaLia
                             }
 
 
-                            else if (key == keys[i] && k == "F" && hl)
+                            else if (key == halfKeys[i] && k == "F" && hl)
                             { 
                                 half_letter = true;
                                
@@ -813,7 +809,6 @@ namespace CaldaLia
                         ch2 = false;
                         break;
                     case 'ं':
-                        string e = letter;
                         
                         // val is set after these keys two strokes back. It makes the prvk == "K"
                         // path below skip the ा rewrite.
@@ -828,7 +823,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ँ");
                             }
-                            else if (e == "ट")
+                            else if (letter == "ट")
                             {
                                 c = 'ँ';
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -859,7 +854,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString());
                             }
-                            else if (prvk == "Oemcomma" && e!="ढ")
+                            else if (prvk == "Oemcomma" && letter!="ढ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("ए");
