@@ -73,14 +73,14 @@ namespace CaldaLia
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('ऊ'.ToString());
-                            letter = "ऊ".ToString();
+                            letter = "ऊ";
                         }
                         else if (k == "F")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("फ".ToString());
-                            SendKeys.SendWait("ि".ToString());
-                            letter = "फ".ToString();
+                            SendKeys.SendWait("फ");
+                            SendKeys.SendWait("ि");
+                            letter = "फ";
                         }
                         else
                         {

@@ -20,8 +20,8 @@ namespace CaldaLia
 				case '0':
 					// When k is "F", one earlier character is deleted first and ि is added after
 					// the conjunct.
-					if (k != "F") { SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1.ToString()); SendKeys.SendWait("{BACKSPACE}");}
-					else { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1.ToString()); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ि");}
+					if (k != "F") { SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}");}
+					else { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ि");}
 					break;
 				case 'Q':
 					c = unilShiftltr(ckey, key);
@@ -68,28 +68,28 @@ namespace CaldaLia
 								// Two characters are removed, and the letter is resent with ा
 								// after it.
 								SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-								SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+								SendKeys.SendWait(c.ToString() + c1 + letter);
 								SendKeys.SendWait("ा");
 							}
 							else
 								if (prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion" || prvk == "H" || prvk == "F")
 								{
 									if (prvk2 != "F")
-									{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1.ToString() + letter); }
+									{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + letter); }
 									else
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ि");
 									}
 								}
 								else
 									if (ch2)
-									{ SendKeys.SendWait(c.ToString() + c1.ToString() + letter); }
+									{ SendKeys.SendWait(c.ToString() + c1 + letter); }
 									else
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ा");
 									}
 							break;
@@ -106,13 +106,13 @@ namespace CaldaLia
 										// removed before the rewrite instead of two.
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ो");
 									}
 									else
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ो");
 									}
 								}
@@ -122,13 +122,13 @@ namespace CaldaLia
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ौ");
 									}
 									else
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ौ");
 									}
 								}
@@ -141,13 +141,13 @@ namespace CaldaLia
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("े");
 									}
 									else
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("े");
 									}
 								}
@@ -157,13 +157,13 @@ namespace CaldaLia
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ै");
 									}
 									else
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+										SendKeys.SendWait(c.ToString() + c1 + letter);
 										SendKeys.SendWait("ै");
 									}
 								}
@@ -174,23 +174,23 @@ namespace CaldaLia
 							if (letter == "फ")
 							{
 								SendKeys.SendWait("{BACKSPACE}"); if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
-								SendKeys.SendWait(c.ToString() + c1.ToString() + letter); if (prvk == "F") SendKeys.SendWait("ि");
+								SendKeys.SendWait(c.ToString() + c1 + letter); if (prvk == "F") SendKeys.SendWait("ि");
 							}
 							else
 							{
 								SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-								SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+								SendKeys.SendWait(c.ToString() + c1 + letter);
 								SendKeys.SendWait("ु");
 							}
 							break;
 						case "W":
 							SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-							SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+							SendKeys.SendWait(c.ToString() + c1 + letter);
 							SendKeys.SendWait("ू");
 							break;
 						case "H":
 							SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-							SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+							SendKeys.SendWait(c.ToString() + c1 + letter);
 							SendKeys.SendWait("ी");
 							break;
 						default:
@@ -199,14 +199,14 @@ namespace CaldaLia
 							if (prvk != "K" && phl && prvk2 != "F" && full_letter && prvk2 != "K")
 							{
 								SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-								SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+								SendKeys.SendWait(c.ToString() + c1 + letter1);
 								SendKeys.SendWait(letter);
 							}
 							else
 								if (prvk == "F" && !hl && prvk2 != "F")
 								{
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-									SendKeys.SendWait(c.ToString() + c1.ToString());
+									SendKeys.SendWait(c.ToString() + c1);
 									SendKeys.SendWait(letter);
 									SendKeys.SendWait("ि");
 								}
@@ -214,13 +214,13 @@ namespace CaldaLia
 									if (hl)
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+										SendKeys.SendWait(c.ToString() + c1 + letter1);
 									}
 									else
 										if (!half_letter && !full_letter)
 										{
 											SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-											SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+											SendKeys.SendWait(c.ToString() + c1 + letter);
 											SendKeys.SendWait("ि");
 										}
 										else
@@ -228,7 +228,7 @@ namespace CaldaLia
 											{
 												SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 												SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-												SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+												SendKeys.SendWait(c.ToString() + c1 + letter1);
 												// letter1 is sent again and its final character
 												// removed at once, so only the rest of it stays
 												// before letter and ि.
@@ -237,7 +237,7 @@ namespace CaldaLia
 												SendKeys.SendWait("ि");
 											}
 											else
-											{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1.ToString() + letter); }
+											{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + letter); }
 							// Whichever branch ran, the key leaves a full letter, so the
 							// half-letter flag is dropped.
 							hl = false;
@@ -303,8 +303,8 @@ namespace CaldaLia
 						if (key == halfKeys[i] && k != "F")
 						{
 							half_letter = true;
-							SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
-							letter1 = shiftChar.ToString() + c1.ToString();
+							SendKeys.SendWait(shiftChar.ToString() + c1);
+							letter1 = shiftChar.ToString() + c1;
 							// Setting c to '$' keeps the c == '#' blocks further down from also
 							// sending a letter for this same key.
 							c = '$';hl = true; full_letter = false;
@@ -314,14 +314,14 @@ namespace CaldaLia
 								{
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-									SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+									SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
 									SendKeys.SendWait("ि");
 								}
 								else
 								{
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 									SendKeys.SendWait("{BACKSPACE}");
-									SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+									SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
 									SendKeys.SendWait("ि");
 								}
 							}
@@ -332,8 +332,8 @@ namespace CaldaLia
 							if (key == halfKeys[i] && k == "F" && hl)
 							{
 								half_letter = true;
-								SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-								letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+								SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+								letter1 = shiftChar.ToString() + c1 + c2;
 								c = '$';hl = true; full_letter = false;
 							}
 						}
@@ -344,7 +344,7 @@ namespace CaldaLia
 					{
 						if (key == "Oem6") {
 							SendKeys.SendWait("{BACKSPACE}");
-							SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + "व" );
+							SendKeys.SendWait(shiftChar.ToString() + c1 + "व" );
 							SendKeys.SendWait("ि");
 						    }
 						else if (shiftChar == 'झ' ) {
@@ -358,9 +358,9 @@ namespace CaldaLia
 							if (key != "V" && key != "B" && key != "M" && key != "N" && key != "Oemcomma")
 							{
 								if (prvk != "K")
-								{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि"); letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString(); }
+								{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(shiftChar.ToString() + c1 + c2); SendKeys.SendWait("ि"); letter1 = shiftChar.ToString() + c1 + c2; }
 								else
-								{ SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString()); letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString(); }
+								{ SendKeys.SendWait(shiftChar.ToString() + c1 + c2); letter1 = shiftChar.ToString() + c1 + c2; }
 								hl = true;
 							}
 							else
@@ -375,8 +375,8 @@ namespace CaldaLia
 						{
 							c = unilShiftltr(ckey, key);
 							letter = c.ToString();
-							if (key == "OemOpenBrackets") {SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1.ToString() + "ष" + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि"); ch5 = true;}
-						    if (key == "K") {SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1.ToString() + "ञ" ); SendKeys.SendWait("ि");}
+							if (key == "OemOpenBrackets") {SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2); SendKeys.SendWait("ि"); ch5 = true;}
+						    if (key == "K") {SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + "ञ" ); SendKeys.SendWait("ि");}
 						}
 						if (c == '#' && k != "F")
 						{
@@ -385,33 +385,33 @@ namespace CaldaLia
 							switch (key)
 							{
 							case "f":
-								SendKeys.SendWait(c.ToString() + c1.ToString());
+								SendKeys.SendWait(c.ToString() + c1);
 								break;
 							case "8":
-								SendKeys.SendWait(c1.ToString() + "ध");
+								SendKeys.SendWait(c1 + "ध");
 								break;
 							case "9":
-								SendKeys.SendWait(c.ToString() + c1.ToString()+ "र" );
+								SendKeys.SendWait(c.ToString() + c1+ "र" );
 								break;
 							case "OemOpenBrackets":
-								SendKeys.SendWait(c.ToString() + c1.ToString() + "ष" + c1.ToString()); ch5 = true;
+								SendKeys.SendWait(c.ToString() + c1 + "ष" + c1); ch5 = true;
 								break;
 							case "Oem6":
-								SendKeys.SendWait(c.ToString() + c1.ToString() + "व" );
+								SendKeys.SendWait(c.ToString() + c1 + "व" );
 								break;
 							case "J":
-								SendKeys.SendWait(c.ToString() + c1.ToString()+ "र" ); hl = false;
+								SendKeys.SendWait(c.ToString() + c1+ "र" ); hl = false;
 								break;
 							case "K":
 								// ch2 set here is cleared by the next vowel-sign or nasal case, so
 								// it applies to one following key of that kind.
-								SendKeys.SendWait(c.ToString() + c1.ToString() + "ञ" ); ch2 = true; hl = false;
+								SendKeys.SendWait(c.ToString() + c1 + "ञ" ); ch2 = true; hl = false;
 								break;
 							case "Oem1":
 								SendKeys.SendWait(c.ToString() + "ू" );
 								break;
 							case "Oem5":
-								SendKeys.SendWait(c.ToString() + c1.ToString() + "य" );
+								SendKeys.SendWait(c.ToString() + c1 + "य" );
 								break;
 							default:
 								// ch records whether this letter was ट. The shifted S and W
@@ -657,7 +657,7 @@ namespace CaldaLia
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 									SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 									SendKeys.SendWait(prv_hf_letter);
-									SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+									SendKeys.SendWait(c.ToString() + c1 + c2);
 									SendKeys.SendWait("ि");
 								}
 								else
@@ -665,25 +665,25 @@ namespace CaldaLia
 									if (prvk2 != "K")
 									{
 										SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
-										SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि");
+										SendKeys.SendWait(c.ToString() + c1 + c2); SendKeys.SendWait("ि");
 									}
 									else
 									{
-										SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि");
+										SendKeys.SendWait(c.ToString() + c1 + c2); SendKeys.SendWait("ि");
 									}
 								}
 
 							}
 							else
-							{ half_letter = true; full_letter = false; letter = c.ToString(); SendKeys.SendWait(c.ToString() + c1.ToString()); }
+							{ half_letter = true; full_letter = false; letter = c.ToString(); SendKeys.SendWait(c.ToString() + c1); }
 						}
 						else
 							if (k == "F" && prvk != "F")
-							{ letter = c.ToString(); SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString()); }
+							{ letter = c.ToString(); SendKeys.SendWait(c.ToString() + c1 + c2); }
 							else
-							{ letter = c.ToString(); SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString()); SendKeys.SendWait("ि"); }
+							{ letter = c.ToString(); SendKeys.SendWait(c.ToString() + c1 + c2); SendKeys.SendWait("ि"); }
 						hl = true;
-						letter1 = c.ToString() + c1.ToString() + c2.ToString();
+						letter1 = c.ToString() + c1 + c2;
 						break;
 					case '्':
 						key2 = "";
@@ -722,13 +722,13 @@ namespace CaldaLia
 						if (k != "F")
 						{
 							hl = false;
-							SendKeys.SendWait("त"); SendKeys.SendWait(c1.ToString() + "र");
+							SendKeys.SendWait("त"); SendKeys.SendWait(c1 + "र");
 						}
 						else
 							if (prvk == "K")
-							{ SendKeys.SendWait("त"); SendKeys.SendWait(c1.ToString() + "र"); SendKeys.SendWait("ि"); }
+							{ SendKeys.SendWait("त"); SendKeys.SendWait(c1 + "र"); SendKeys.SendWait("ि"); }
 							else
-							{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("त"); SendKeys.SendWait(c1.ToString() + "र"); SendKeys.SendWait("ि"); }
+							{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("त"); SendKeys.SendWait(c1 + "र"); SendKeys.SendWait("ि"); }
 						break;
 					case '़':
 						// With prvk "F", two characters are removed and letter and the nukta are

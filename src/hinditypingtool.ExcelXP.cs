@@ -148,7 +148,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                         SendKeys.SendWait("ा");
                                     }
                                     else if (prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion" || prvk == "H" || prvk == "F")
@@ -158,25 +158,25 @@ namespace CaldaLia
                                         if (prvk2 != "F")
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                            SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                            SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                             SendKeys.SendWait("ि");
                                         }
                                     }
                                     else if (ch2 == true)
                                     {
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                         SendKeys.SendWait("ा");
                                     }
                                     break;
@@ -199,14 +199,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("ो");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("ो");
                                             }
                                         }
@@ -218,14 +218,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("ौ");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("ौ");
                                             }
                                         }
@@ -240,14 +240,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("े");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("े");
                                             }
                                         }
@@ -259,14 +259,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("ै");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                                SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                                 SendKeys.SendWait("ै");
                                             }
                                         }
@@ -283,27 +283,27 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                         SendKeys.SendWait("ु");
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                         if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
                                 case "W":
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                    SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                     SendKeys.SendWait("ू");
                                     break;
                                 case "H":
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                    SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                     SendKeys.SendWait("ी");
                                     break;
                                 default:
@@ -315,14 +315,14 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter1);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter1);
                                         SendKeys.SendWait(letter);
                                     }
                                     else if (prvk == "F" && hl == false && prvk2 != "F")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1));
+                                        SendKeys.SendWait(Convert.ToString(c) + c1);
                                         SendKeys.SendWait(letter);
                                         SendKeys.SendWait("ि");
                                     }
@@ -330,13 +330,13 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter1);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter1);
                                     }
                                     else if (half_letter == false && full_letter == false)
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                         SendKeys.SendWait("ि");
                                     }
                                     else if (prvk2 == "F" && full_letter == true && prvk != "K" && phl == true)
@@ -345,7 +345,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter1);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter1);
                                         // letter1 is typed again, its last character is removed,
                                         // and then the letter and 'ि' follow. This leaves the half
                                         // form and the letter in order with 'ि' at the end.
@@ -356,7 +356,7 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + letter);
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + letter);
                                     }
                                     // After Z the output counts as a complete letter with no half
                                     // letter pending. The next key's backspace counts depend on
@@ -459,8 +459,8 @@ namespace CaldaLia
                                 if (key == halfKeys[i] && k != "F")
                                  {
                                         half_letter = true;
-                                        SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1));
-                                        letter1 = Convert.ToString(shiftChar) + Convert.ToString(c1);
+                                        SendKeys.SendWait(Convert.ToString(shiftChar) + c1);
+                                        letter1 = Convert.ToString(shiftChar) + c1;
                                         // Setting c to '$' keeps the two c == '#' blocks further
                                         // down from also running for this key.
                                         c = '$';
@@ -479,7 +479,7 @@ namespace CaldaLia
 
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
+                                                SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + c2);
                                                 SendKeys.SendWait("ि");
                                             }
                                             else
@@ -488,7 +488,7 @@ namespace CaldaLia
 
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
+                                                SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + c2);
                                                 SendKeys.SendWait("ि");
                                             }
                                         }          
@@ -497,8 +497,8 @@ namespace CaldaLia
                                 else if (key == halfKeys[i] && k =="F" && hl==true)
                                 {
                                       half_letter = true;
-                                        SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
-                                        letter1 = Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2);
+                                        SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + c2);
+                                        letter1 = Convert.ToString(shiftChar) + c1 + c2;
                                         c = '$';
                                         hl = true;
                                         full_letter = false;
@@ -522,7 +522,7 @@ namespace CaldaLia
                                     if (key == "Oem6")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + 'व');
+                                        SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + 'व');
 
                                          SendKeys.SendWait("ि");
                                     }
@@ -542,16 +542,16 @@ namespace CaldaLia
                                         // When prvk is "K", no 'ि' is added here.
                                         if (prvk != "K")
                                         {
-                                            SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
+                                            SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + c2);
                                             
                                             SendKeys.SendWait("ि");
 
-                                            letter1 = Convert.ToString(letter) + Convert.ToString(c1) + Convert.ToString(c2);
+                                            letter1 = letter + c1 + c2;
                                         }
                                         else
                                         {
-                                            SendKeys.SendWait(Convert.ToString(shiftChar) + Convert.ToString(c1) + Convert.ToString(c2));
-                                            letter1 = Convert.ToString(letter) + Convert.ToString(c1) + Convert.ToString(c2);
+                                            SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + c2);
+                                            letter1 = letter + c1 + c2;
                                         }
                                         hl = true;
                                     }
@@ -580,7 +580,7 @@ namespace CaldaLia
                                 letter = Convert.ToString(c);
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString('ष') + Convert.ToString(c1) + Convert.ToString(c2));
+                                    SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('ष') + c1 + c2);
                                    
                                     SendKeys.SendWait("ि");
                                     ch5 = true;
@@ -590,7 +590,7 @@ namespace CaldaLia
                                                       if (key == "K")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString('ञ'));
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('ञ'));
                                         SendKeys.SendWait("ि");
                                     }
                             }
@@ -601,36 +601,36 @@ namespace CaldaLia
                               switch(key)
                                 {
                                     case "f":
-                                             SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1));
+                                             SendKeys.SendWait(Convert.ToString(c) + c1);
                         break;
                                  case "8":
-                                 SendKeys.SendWait(Convert.ToString(c1) + Convert.ToString('ध')); 
+                                 SendKeys.SendWait(c1 + Convert.ToString('ध')); 
                                 break;
                                 case "9":
-                                 SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1)+	Convert.ToString('र')); 
+                                 SendKeys.SendWait(Convert.ToString(c) + c1+	Convert.ToString('र')); 
                                  break;
                                  case "OemOpenBrackets":
                                  // ch5 tells the (char)2366 case that the 'ष' conjunct ended with
                                  // c1. That case then takes back only that character.
-                                 SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1)+	Convert.ToString('ष') + Convert.ToString(c1)); ch5=true;
+                                 SendKeys.SendWait(Convert.ToString(c) + c1+	Convert.ToString('ष') + c1); ch5=true;
                                           break;
                                              case "Oem6":
-                                                    SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString('व'));
+                                                    SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('व'));
                                                       break;
                                          case "J":
-                                             SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString('र'));		 hl=false;
+                                             SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('र'));		 hl=false;
                                 break;
                            case "K":
                                  // ch2 marks the 'ञ' conjunct. While it is set, the vowel-sign
                                  // cases send their sign as typed instead of calling joinltr. Each
                                  // of them clears ch2, so it lasts one key.
-                                 SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString('ञ'));		ch2=true; hl=false;
+                                 SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('ञ'));		ch2=true; hl=false;
                                  break;
                                    case "Oem1":
                                     SendKeys.SendWait(Convert.ToString(c) + Convert.ToString('ू'));
                                       break;
                               case "Oem5":
-                                    SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString('य'));
+                                    SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('य'));
                                                       break;
                               default:
                                                         // ch is true only for code point 2335. It blocks the
@@ -1008,7 +1008,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(prv_hf_letter);
-                                    SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString(c2));
+                                    SendKeys.SendWait(Convert.ToString(c) + c1 + c2);
                                     SendKeys.SendWait("ि");
                                 }
                                 else
@@ -1018,12 +1018,12 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString(c2));
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
-                                        SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString(c2));
+                                        SendKeys.SendWait(Convert.ToString(c) + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
 
@@ -1038,23 +1038,23 @@ namespace CaldaLia
                                 half_letter = true;
                                 full_letter = false;
                                 letter = Convert.ToString(c);
-                                SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1));
+                                SendKeys.SendWait(Convert.ToString(c) + c1);
                             }
                         }
                         else if (k == "F" && prvk != "F")
                         {
                             letter = Convert.ToString(c);
-                            SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString(c2));
+                            SendKeys.SendWait(Convert.ToString(c) + c1 + c2);
 
                         }
                         else
                         {
                             letter = Convert.ToString(c);
-                            SendKeys.SendWait(Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString(c2));
+                            SendKeys.SendWait(Convert.ToString(c) + c1 + c2);
                             SendKeys.SendWait("ि");
                         }
                         hl = true;
-                        letter1 = Convert.ToString(c) + Convert.ToString(c1) + Convert.ToString(c2);
+                        letter1 = Convert.ToString(c) + c1 + c2;
 
                         break;
                     // key2 is cleared so that the 'आ' chain cannot continue past this key.
@@ -1079,7 +1079,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait(letter1);
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait(Convert.ToString(letter));
+                            SendKeys.SendWait(letter);
                                 SendKeys.SendWait(Convert.ToString(c) + Convert.ToString('र'));
                             SendKeys.SendWait("ि");
                         }
@@ -1087,7 +1087,7 @@ namespace CaldaLia
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(Convert.ToString(letter) + Convert.ToString(c) + "र");
+                                SendKeys.SendWait(letter + Convert.ToString(c) + "र");
                                 SendKeys.SendWait("ी");
                             }
                         else SendKeys.SendWait(Convert.ToString(c) + Convert.ToString('र'));
@@ -1100,18 +1100,18 @@ namespace CaldaLia
                         {
                             hl = false;
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(Convert.ToString(c1) + "र");
+                            SendKeys.SendWait(c1 + "र");
                         }
                         else if (prvk == "K")
                         {
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(Convert.ToString(c1) + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait("ि");
                         }
                         else 
                         {
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(Convert.ToString(c1) + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait("ि");
                         }
                         break;

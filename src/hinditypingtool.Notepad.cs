@@ -28,23 +28,23 @@ namespace CaldaLia
                         if (k != "F")
                         {
                             SendKeys.SendWait('द'.ToString());
-                            SendKeys.SendWait("्".ToString());
+                            SendKeys.SendWait("्");
                             // A char plus a string concatenates in C#, so ध and c1 go out as one
                             // string, and one {BACKSPACE} follows the trailing c1.
-                            SendKeys.SendWait(('ध' + c1.ToString()));
+                            SendKeys.SendWait(('ध' + c1));
                             SendKeys.SendWait("{BACKSPACE}");
                         }
                         else
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('द'.ToString());
-                            SendKeys.SendWait("्".ToString());
-                            SendKeys.SendWait(('ध' + c1.ToString()));
+                            SendKeys.SendWait("्");
+                            SendKeys.SendWait(('ध' + c1));
                             SendKeys.SendWait("{BACKSPACE}");
                             // Unicode stores 'ि' after the consonant it attaches to, even though
                             // it is drawn on its left. So one earlier character is removed first,
                             // and the sign is sent after the new letters.
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait("ि");
                         }
                         break;
                     case '3':
@@ -78,8 +78,8 @@ namespace CaldaLia
                         else if (k == "F")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("फ".ToString());
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait("फ");
+                            SendKeys.SendWait("ि");
                             letter = "फ";
                         }
                         else
@@ -100,7 +100,7 @@ namespace CaldaLia
                             if (k == "K" && prvk == "V" && ch == false)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("औ".ToString());
+                                SendKeys.SendWait("औ");
                             }
                             else
                             {
@@ -123,7 +123,7 @@ namespace CaldaLia
                         if (k == "B")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ई".ToString());
+                            SendKeys.SendWait("ई");
                         }
                         else
                         {
@@ -134,34 +134,34 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        SendKeys.SendWait("ा".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        SendKeys.SendWait("ा");
                                     }
                                     else if (prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion" || prvk == "H" || prvk == "F")
                                     {
                                         if (prvk2 != "F")
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                            SendKeys.SendWait("ि".ToString());
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
+                                            SendKeys.SendWait("ि");
                                         }
                                     }
                                     else if (ch2 == true)
                                     {
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        SendKeys.SendWait("ा".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        SendKeys.SendWait("ा");
                                     }
                                     break;
                                 case "S":
@@ -180,15 +180,15 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                                SendKeys.SendWait("ौ".ToString());
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
+                                                SendKeys.SendWait("ौ");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                                SendKeys.SendWait("ौ".ToString());
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
+                                                SendKeys.SendWait("ौ");
                                             }
                                         }
                                         else
@@ -199,15 +199,15 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                                SendKeys.SendWait("ो".ToString());
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
+                                                SendKeys.SendWait("ो");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                                SendKeys.SendWait("ो".ToString());
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
+                                                SendKeys.SendWait("ो");
                                             }
                                         }
                                     }
@@ -219,15 +219,15 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                            SendKeys.SendWait("े".ToString());
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
+                                            SendKeys.SendWait("े");
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                            SendKeys.SendWait("े".ToString());
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
+                                            SendKeys.SendWait("े");
                                         }
                                     }
                                     else
@@ -238,15 +238,15 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                            SendKeys.SendWait("ै".ToString());
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
+                                            SendKeys.SendWait("ै");
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                            SendKeys.SendWait("ै".ToString());
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
+                                            SendKeys.SendWait("ै");
                                         }
                                     }
                                     val = false;
@@ -258,22 +258,22 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        SendKeys.SendWait("ु".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        SendKeys.SendWait("ु");
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
                                 case "W":
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                    SendKeys.SendWait("ू".ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + letter);
+                                    SendKeys.SendWait("ू");
                                     break;
                                 case "H":
                                     // letter1 holds three characters, so three backspaces match
@@ -284,14 +284,14 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        SendKeys.SendWait("ी".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        SendKeys.SendWait("ी");
                                     }
                                     break;
                                 default:
@@ -303,29 +303,29 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         SendKeys.SendWait(letter);
                                     }
                                     else if (prvk == "F" && hl == false && prvk2 != "F")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        SendKeys.SendWait("ि".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        SendKeys.SendWait("ि");
                                     }
                                     else if (hl == true)
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                     }
                                     else if (half_letter == false && full_letter == false)
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
-                                        SendKeys.SendWait("ि".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
+                                        SendKeys.SendWait("ि");
                                     }
                                     else if (prvk2 == "F" && full_letter == true && prvk != "K" && phl == true)
                                     {
@@ -334,14 +334,14 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         SendKeys.SendWait(letter);
-                                        SendKeys.SendWait("ि".ToString());
+                                        SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                     }
                                     // Whichever branch ran, the next keystroke sees hl false and
                                     // full_letter true.
@@ -359,7 +359,7 @@ namespace CaldaLia
                             if (letter != "ट")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("ऑ".ToString());
+                                SendKeys.SendWait("ऑ");
                             }
                             else
                             {
@@ -373,18 +373,18 @@ namespace CaldaLia
                         else if (k == "Oemcomma" && letter != "ढ")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ऍ".ToString());
+                            SendKeys.SendWait("ऍ");
                         }
                         else if (k == "M")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("उ".ToString());
-                            SendKeys.SendWait("ॅ".ToString());
+                            SendKeys.SendWait("उ");
+                            SendKeys.SendWait("ॅ");
                         }
                         else if (k == "OemOpenBrackets")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ॅ".ToString());
+                            SendKeys.SendWait("ॅ");
                         }
                         else if (k == "K" && val == true && letter != "झ")
                         {
@@ -433,11 +433,11 @@ namespace CaldaLia
                             if (key == halfKeys[i] && k != "F")
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                 // letter1 stores the same three characters just sent (shiftChar, c1
                                 // and c2). Later branches can remove them with three backspaces and
                                 // send them again inside a longer sequence.
-                                letter1 = (shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                letter1 = (shiftChar.ToString() + c1 + c2);
 
                                 // With c set to '$', neither of the c == '#' tests after the loop
                                 // can match on this keystroke. A matched key therefore types only
@@ -461,15 +461,15 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(letter1);
-                                    SendKeys.SendWait("ि".ToString());
+                                    SendKeys.SendWait("ि");
                                 }
                                 break;
                             }
                             else if (key == halfKeys[i] && k == "F" && hl == true)
                             {
                                 half_letter = true;
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                letter1 = (shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                letter1 = (shiftChar.ToString() + c1 + c2);
 
                                 c = '$';
                                 hl = true;
@@ -486,15 +486,15 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + ('व').ToString());
-                                SendKeys.SendWait("ि".ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + 'व'.ToString());
+                                SendKeys.SendWait("ि");
                             }
                             else if (key != "V" && key != "B" && key != "M" && key != "Oemcomma" && key != "OemPeriod")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                SendKeys.SendWait("ि".ToString());
-                                letter1 = (shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                SendKeys.SendWait("ि");
+                                letter1 = (shiftChar.ToString() + c1 + c2);
                                 // hl ends false only for that one fixed code. Otherwise letter1 is
                                 // marked for reuse, like the sequences sent by the loop.
                                 if (shiftChar == 2341)
@@ -508,7 +508,7 @@ namespace CaldaLia
                                 // no c1 or c2.
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
-                                SendKeys.SendWait("ि".ToString());
+                                SendKeys.SendWait("ि");
                             }
 
                         }
@@ -524,15 +524,15 @@ namespace CaldaLia
                                 if (key == "OemOpenBrackets")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait((c.ToString() + c1.ToString() + ('ष').ToString() + c1.ToString() + c2.ToString()));
-                                    SendKeys.SendWait("ि".ToString());
+                                    SendKeys.SendWait((c.ToString() + c1 + 'ष'.ToString() + c1 + c2));
+                                    SendKeys.SendWait("ि");
                                     ch5 = true;
                                 }
                                 if (key == "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait((c.ToString() + c1.ToString() + ('ञ').ToString()));
-                                    SendKeys.SendWait("ि".ToString());
+                                    SendKeys.SendWait((c.ToString() + c1 + 'ञ'.ToString()));
+                                    SendKeys.SendWait("ि");
                                 }
                             }
                             if (c == '#' && k != "F")
@@ -544,36 +544,36 @@ namespace CaldaLia
                                     // String cases compare ordinally and case-sensitively, so this
                                     // matches only a key of "f", not "F".
                                     case "f":
-                                        SendKeys.SendWait((c.ToString() + c1.ToString()));
+                                        SendKeys.SendWait((c.ToString() + c1));
                                         break;
                                     case "8":
-                                        SendKeys.SendWait(c1.ToString() + ('ध').ToString());
+                                        SendKeys.SendWait(c1 + 'ध'.ToString());
                                         break;
                                     case "9":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + ('र').ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + 'र'.ToString());
                                         break;
                                     case "OemOpenBrackets":
-                                        SendKeys.SendWait((c.ToString() + c1.ToString() + ('ष').ToString() + c1.ToString()));
+                                        SendKeys.SendWait((c.ToString() + c1 + 'ष'.ToString() + c1));
                                         ch5 = true;
                                         break;
                                     case "Oem6":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString() + ('व').ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2 + 'व'.ToString());
                                         break;
                                     case "J":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + ('र').ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + 'र'.ToString());
                                         break;
                                     case "K":
-                                        SendKeys.SendWait((c.ToString() + c1.ToString() + ('ञ').ToString()));
+                                        SendKeys.SendWait((c.ToString() + c1 + 'ञ'.ToString()));
                                         // Setting ch2 makes the next unshifted vowel sign skip its
                                         // joinltr branch. Each sign case clears ch2, so the effect
                                         // lasts for one such keystroke.
                                         ch2 = true;
                                         break;
                                     case "Oem1":
-                                        SendKeys.SendWait((c.ToString() + ('ू').ToString()));
+                                        SendKeys.SendWait((c.ToString() + 'ू'.ToString()));
                                         break;
                                     case "Oem5":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString() + ('य').ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2 + 'य'.ToString());
                                         break;
                                     default:
                                         // These three flags come from comparing c's code with
@@ -613,7 +613,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait(letter1);
                                             SendKeys.SendWait(c.ToString());
-                                            SendKeys.SendWait("ि".ToString());
+                                            SendKeys.SendWait("ि");
                                         }
                                         hl = false;
                                         full_letter = true;
@@ -665,7 +665,7 @@ namespace CaldaLia
                             // 'ि'. Of a three-character letter1, only its first character stays in
                             // front of the sign.
                             if (prvk2 == "F" && phl == true && full_letter == false)
-                            { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(letter1); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ि".ToString()); }
+                            { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(letter1); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ि"); }
                             else if (prvk == "F" && half_letter == false && ch5 == false)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
@@ -673,14 +673,14 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(letter);
-                                SendKeys.SendWait("ि".ToString());
+                                SendKeys.SendWait("ि");
                             }
                             else if (prvk == "F" && ch5 == true)
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("ि".ToString());
+                                SendKeys.SendWait("ि");
 
                             }
                             else
@@ -705,7 +705,7 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ी".ToString());
+                            SendKeys.SendWait("ी");
                         }
                         else
                         {
@@ -722,7 +722,7 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ु".ToString());
+                            SendKeys.SendWait("ु");
                         }
                         else
                         {
@@ -739,7 +739,7 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ू".ToString());
+                            SendKeys.SendWait("ू");
                         }
                         else
                         {
@@ -754,7 +754,7 @@ namespace CaldaLia
                         }
                         else if (prvk == "F")
                         {
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait("ि");
                         }
                         else
                             SendKeys.SendWait(c.ToString());
@@ -772,20 +772,20 @@ namespace CaldaLia
                             if (prvk != "K")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("ँ".ToString());
+                                SendKeys.SendWait("ँ");
                             }
                             else if (letter == "ट")
                             {
                                 c = 'ँ';
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("ा".ToString());
+                                SendKeys.SendWait("ा");
                                 SendKeys.SendWait(c.ToString());
                             }
                             else
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("आ".ToString());
-                                SendKeys.SendWait("ँ".ToString());
+                                SendKeys.SendWait("आ");
+                                SendKeys.SendWait("ँ");
                             }
 
                         }
@@ -797,7 +797,7 @@ namespace CaldaLia
 
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait("ा".ToString());
+                                    SendKeys.SendWait("ा");
                                     SendKeys.SendWait(c.ToString());
                                 }
                             }
@@ -809,8 +809,8 @@ namespace CaldaLia
                             else if (prvk == "Oemcomma" && letter != "ढ")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait("ए".ToString());
-                                SendKeys.SendWait("ँ".ToString());
+                                SendKeys.SendWait("ए");
+                                SendKeys.SendWait("ँ");
                             }
                             else
                             {
@@ -822,7 +822,7 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ं".ToString());
+                            SendKeys.SendWait("ं");
                         }
                         else
                         {
@@ -878,7 +878,7 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("े".ToString());
+                            SendKeys.SendWait("े");
                         }
                         else
                         {
@@ -921,8 +921,8 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(prv_hf_letter);
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
-                                    SendKeys.SendWait("ि".ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + c2);
+                                    SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
@@ -930,14 +930,14 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
-                                        SendKeys.SendWait("ि".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2);
+                                        SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
-                                        SendKeys.SendWait("ि".ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2);
+                                        SendKeys.SendWait("ि");
                                     }
                                 }
                             }
@@ -948,24 +948,24 @@ namespace CaldaLia
                                 half_letter = true;
                                 full_letter = false;
                                 letter = c.ToString();
-                                SendKeys.SendWait(c.ToString() + c1.ToString());
+                                SendKeys.SendWait(c.ToString() + c1);
                             }
                         }
                         else if (k == "F" && prvk != "F")
                         {
                             letter = c.ToString();
-                            SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                            SendKeys.SendWait(c.ToString() + c1 + c2);
                         }
                         else
                         {
                             letter = c.ToString();
-                            SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait(c.ToString() + c1 + c2);
+                            SendKeys.SendWait("ि");
                         }
                         // letter1 keeps the three characters c, c1 and c2, and hl is set true.
                         // Later keystrokes test hl before deleting and resending letter1.
                         hl = true;
-                        letter1 = (c.ToString() + c1.ToString() + c2.ToString());
+                        letter1 = (c.ToString() + c1 + c2);
 
                         break;
                     case '्':
@@ -992,7 +992,7 @@ namespace CaldaLia
                             // c equals '्' in this case, so the sign is sent followed by 'र', and
                             // then 'ि' comes last.
                             SendKeys.SendWait(c.ToString() + 'र'.ToString());
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait("ि");
 
                         }
                         else if (k == "H")
@@ -1001,7 +1001,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             // letter, '्' and 'र' are sent together, followed by 'ी'.
                             SendKeys.SendWait(letter + c.ToString() + 'र'.ToString());
-                            SendKeys.SendWait("ी".ToString());
+                            SendKeys.SendWait("ी");
                         }
                         else
                             SendKeys.SendWait(c.ToString() + 'र'.ToString());
@@ -1011,7 +1011,7 @@ namespace CaldaLia
                         {
                             hl = false;
                             SendKeys.SendWait('त'.ToString());
-                            SendKeys.SendWait(c1.ToString() + 'र'.ToString());
+                            SendKeys.SendWait(c1 + 'र'.ToString());
                         }
                         else
                         {
@@ -1019,7 +1019,7 @@ namespace CaldaLia
                             // after the new letters.
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('त'.ToString());
-                            SendKeys.SendWait(c1.ToString() + 'र'.ToString());
+                            SendKeys.SendWait(c1 + 'र'.ToString());
                             SendKeys.SendWait('ि'.ToString());
                         }
                         break;
@@ -1039,7 +1039,7 @@ namespace CaldaLia
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(c.ToString());
-                                SendKeys.SendWait("ि".ToString());
+                                SendKeys.SendWait("ि");
                                 full_letter = true;
 
                             }
@@ -1054,7 +1054,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait(letter1);
                             SendKeys.SendWait(c.ToString());
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait("ि");
                         }
                         full_letter = true;
                         ch = false;

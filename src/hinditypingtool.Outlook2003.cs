@@ -30,12 +30,12 @@ namespace CaldaLia
                             // follows, so only ध stays after द and the virama. ि is sent last, so
                             // the short vowel sign that was typed first ends up after the whole
                             // conjunct.
-                            SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1.ToString()); SendKeys.SendWait("{BACKSPACE}");
+                            SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ि");
                         }
                         else
                         {
-                            SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1.ToString()); SendKeys.SendWait("{BACKSPACE}");
+                            SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}");
                         }
                        
                         break;
@@ -138,7 +138,7 @@ namespace CaldaLia
                                         // remove both. Then c, c1 and letter are sent and ा is
                                         // added back. The new character now stands in front of the
                                         // letter, and the vowel sign stays last.
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ा");
                                     }
                                     else if (prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion" || prvk == "H" || prvk == "F")
@@ -146,25 +146,25 @@ namespace CaldaLia
                                         if (prvk2 != "F")
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                             SendKeys.SendWait("ि");
                                         }
                                     }
                                     else if (ch2 == true)
                                     {
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ा");
                                     }
                                     break;
@@ -190,7 +190,7 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ौ");                                              
                                                 
                                             }
@@ -198,7 +198,7 @@ namespace CaldaLia
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ौ");
                                             }
                                             
@@ -213,7 +213,7 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ो");
                                                 
                                             }
@@ -222,7 +222,7 @@ namespace CaldaLia
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ो");
                                             }
                                         }
@@ -243,14 +243,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("े");                                             
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("े");
                                             }
                                          
@@ -263,14 +263,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ै");                                               
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ै");
                                             }
                                         
@@ -289,7 +289,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         
                                         SendKeys.SendWait("ु");
                                     }
@@ -297,7 +297,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     
@@ -305,13 +305,13 @@ namespace CaldaLia
                                 case "W":
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                    SendKeys.SendWait(c.ToString() + c1 + letter);
                                     SendKeys.SendWait("ू");
                                     break;
                                 case "H":
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                    SendKeys.SendWait(c.ToString() + c1 + letter);
                                     SendKeys.SendWait("ी");
                                     break;
                                 default:
@@ -326,14 +326,14 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         SendKeys.SendWait(letter);
                                     }
                                     else if (prvk == "F" && hl == false && prvk2 != "F")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1);
                                         SendKeys.SendWait(letter);
                                         SendKeys.SendWait("ि");
                                     }
@@ -341,13 +341,13 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                     }
                                     else if (half_letter == false && full_letter == false)
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ि");
                                     }
                                     else if (prvk2 == "F" && full_letter == true && prvk != "K" && phl == true)
@@ -356,7 +356,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         // letter1 is sent with c and c1 in front and then loses
                                         // its last character before letter and ि are added.
                                         SendKeys.SendWait("{BACKSPACE}");
@@ -367,7 +367,7 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                     }
                                     // Whichever branch ran, the Z character completes a letter. hl
                                     // is cleared and full_letter is set for the next key.
@@ -472,10 +472,10 @@ namespace CaldaLia
                             {
                                 half_letter = true;
 
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1);
                                 // letter1 records what was just sent, so later keys can send it
                                 // again after erasing it.
-                                letter1 = shiftChar.ToString() + c1.ToString();
+                                letter1 = shiftChar.ToString() + c1;
                                 // c is set to '$' so that the c == '#' branches further down do
                                 // not also run for this key.
                                 c = '$'; hl = true; full_letter = false;
@@ -491,7 +491,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
                                     else
@@ -499,7 +499,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
                                 }
@@ -511,8 +511,8 @@ namespace CaldaLia
                             {
                                 half_letter = true;
 
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                letter1 = shiftChar.ToString() + c1 + c2;
                                 c = '$'; hl = true; full_letter = false;
                             }
                         }
@@ -524,7 +524,7 @@ namespace CaldaLia
                                 if (key == "Oem6")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() +"व");
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 +"व");
                                     SendKeys.SendWait("ि");
                                 }
                                 // For झ, ch4 is set. The S and े cases skip setting val while ch4
@@ -542,14 +542,14 @@ namespace CaldaLia
                                 if (prvk != "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
-                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 else
                                 {
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 hl = true;
                             }
@@ -582,7 +582,7 @@ namespace CaldaLia
                                 if (key == "OemOpenBrackets")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + "ष" + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2);
                                     SendKeys.SendWait("ि");
                                     // ch5 marks that a ष conjunct was sent. The unshifted ा case
                                     // reads it when k is OemOpenBrackets.
@@ -591,7 +591,7 @@ namespace CaldaLia
                                 if (key == "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + "ञ");
+                                    SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                     SendKeys.SendWait("ि");
                                 }
                             }
@@ -603,28 +603,28 @@ namespace CaldaLia
                                 switch (key)
                                 {
                                     case "f":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1);
                                         break;
                                     case "8":
-                                        SendKeys.SendWait(c1.ToString() +"ध");
+                                        SendKeys.SendWait(c1 +"ध");
                                         break;
                                     case "9":                                       
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + "र");                                        
+                                        SendKeys.SendWait(c.ToString() + c1 + "र");                                        
                                         break;
                                     case "OemOpenBrackets":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + "ष" + c1.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + "ष" + c1);
                                         ch5 = true;
                                         break;
                                         
                                     case "Oem6":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + "व");
+                                        SendKeys.SendWait(c.ToString() + c1 + "व");
                                         break;
                                     case "J":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + "र");
+                                        SendKeys.SendWait(c.ToString() + c1 + "र");
                                         hl = false;
                                         break;
                                     case "K":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + "ञ");
+                                        SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                         // ch2 makes the next vowel sign be sent as typed instead
                                         // of going through joinltr. Each vowel case clears it
                                         // again.
@@ -635,7 +635,7 @@ namespace CaldaLia
                                         SendKeys.SendWait(c.ToString() + "ू");
                                         break;
                                     case "Oem5":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + "य");
+                                        SendKeys.SendWait(c.ToString() + c1 + "य");
                                         break;
                                     default:
                                         // ch and ch1 record ट and ढ. ch blocks the आ and औ
@@ -989,7 +989,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(prv_hf_letter);
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
                                 }
                                 else
@@ -998,12 +998,12 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
                                 }
@@ -1013,22 +1013,22 @@ namespace CaldaLia
                                 half_letter = true;
                                 full_letter = false;
                                 letter = c.ToString();
-                                SendKeys.SendWait(c.ToString() + c1.ToString());
+                                SendKeys.SendWait(c.ToString() + c1);
                             }
                         }
                         else if (k=="F" && prvk!="F" )
                         {
                             letter = c.ToString();
-                            SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                            SendKeys.SendWait(c.ToString() + c1 + c2);
                         }
                         else
                         {
                             letter = c.ToString();
-                            SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                            SendKeys.SendWait(c.ToString() + c1 + c2);
                             SendKeys.SendWait("ि");
                         }
                         hl = true;
-                        letter1 = c.ToString() + c1.ToString() + c2.ToString();
+                        letter1 = c.ToString() + c1 + c2;
                         break;
                     // Virama key. It sends ् and र after the current text, and goes through
                     // joinltr after K, or after F when full_letter is set.
@@ -1074,14 +1074,14 @@ namespace CaldaLia
                         {
                             hl = false;
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                            
                            
                         }
                         else if (prvk == "K")
                         {
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait("ि");
                             
                           
@@ -1090,7 +1090,7 @@ namespace CaldaLia
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait("ि");
                           
                         }

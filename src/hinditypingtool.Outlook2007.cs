@@ -28,7 +28,7 @@ namespace CaldaLia
                             // away. Net added text: द्ध.
                             SendKeys.SendWait('द'.ToString());
                             SendKeys.SendWait('्'.ToString());
-                            SendKeys.SendWait("ध" + c1.ToString());
+                            SendKeys.SendWait("ध" + c1);
                             SendKeys.SendWait("{BACKSPACE}");
                         }
                         else
@@ -38,7 +38,7 @@ namespace CaldaLia
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('द'.ToString());
                             SendKeys.SendWait('्'.ToString());
-                            SendKeys.SendWait("ध" + c1.ToString());
+                            SendKeys.SendWait("ध" + c1);
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ि");
                         }
@@ -135,7 +135,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait('ा'.ToString());
                                     }
                                     else
@@ -148,26 +148,26 @@ namespace CaldaLia
                                             if (prvk2 != "F")
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ि'.ToString());
                                             }
                                         }
 
                                         else if (ch2 == true)
                                         {
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                         }
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                             SendKeys.SendWait('ा'.ToString());
                                         }
                                     }
@@ -188,14 +188,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ो'.ToString());
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ो'.ToString());
                                             }
                                         }
@@ -207,14 +207,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ौ'.ToString());
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ौ'.ToString());
                                             }
                                         }
@@ -230,14 +230,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('े'.ToString());
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('े'.ToString());
                                             }
                                         }
@@ -250,14 +250,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ै'.ToString());
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait('ै'.ToString());
                                             }
                                         }
@@ -273,7 +273,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
 
                                         SendKeys.SendWait('ु'.ToString());
                                     }
@@ -281,7 +281,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         if (prvk == "F") SendKeys.SendWait("ि");
                                     }
                                     break;
@@ -289,7 +289,7 @@ namespace CaldaLia
                                 case "W":
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                    SendKeys.SendWait(c.ToString() + c1 + letter);
                                     SendKeys.SendWait('ू'.ToString());
                                     break;
 
@@ -298,14 +298,14 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait('ी'.ToString());
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait('ी'.ToString());
 
                                     }
@@ -322,7 +322,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         SendKeys.SendWait(letter);
                                     }
 
@@ -333,7 +333,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         // letter is sent on its own between the cluster and ि, so
                                         // the vowel sign ends up last.
-                                        SendKeys.SendWait(c.ToString() + c1.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1);
                                         SendKeys.SendWait(letter);
                                         SendKeys.SendWait('ि'.ToString());
                                     }
@@ -342,7 +342,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
 
                                     }
 
@@ -350,7 +350,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait('ि'.ToString());
                                     }
 
@@ -362,7 +362,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(letter);
                                         SendKeys.SendWait('ि'.ToString());
@@ -371,7 +371,7 @@ namespace CaldaLia
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                     }
                                     // After any branch, the syllable counts as complete. The next
                                     // key will not treat it as a half letter.
@@ -498,7 +498,7 @@ namespace CaldaLia
                                 half_letter = true;
                                 // Sends shiftChar followed by c1 and keeps that same text in
                                 // letter1.
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1);
                                 letter1 = shiftChar.ToString() + c1;
 
 
@@ -519,7 +519,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                         SendKeys.SendWait('ि'.ToString());
                                         }
                                         else
@@ -527,7 +527,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                         SendKeys.SendWait('ि'.ToString());
                                         }
                                         
@@ -544,7 +544,7 @@ namespace CaldaLia
                                 half_letter = true;
                                 // With k "F", c2 is appended as well, and letter1 records all
                                 // three characters.
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                 letter1 = shiftChar.ToString() + c1 + c2;
 
                                 c = '$';
@@ -565,7 +565,7 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 SendKeys.SendWait("{BACKSPACE}");
-                                SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + 'व');
+                                SendKeys.SendWait(shiftChar.ToString() + c1 + 'व');
                                 SendKeys.SendWait('ि'.ToString());
                             }
                             // Compares shiftChar by its numeric char code. ch4 set here stops the
@@ -586,17 +586,17 @@ namespace CaldaLia
                                 if (prvk != "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                     SendKeys.SendWait('ि'.ToString());
                                     // letter1 matches the text just sent so the next correction
                                     // can send it again.
-                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                 }
                                 else
                                 {
 
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                    letter1 = shiftChar.ToString() + c1 + c2;
 
                                 }
                                 hl = true;
@@ -638,7 +638,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     // ch5 marks the ष cluster, so the next ा key takes the k ==
                                     // "OemOpenBrackets" && ch5 branch instead of the general one.
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + 'ष' + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1 + c2);
                                     SendKeys.SendWait('ि'.ToString());
                                     ch5 = true;
                                 }
@@ -646,7 +646,7 @@ namespace CaldaLia
                                 if (key == "K")
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + 'ञ');
+                                    SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                     SendKeys.SendWait('ि'.ToString());
                                 }
 
@@ -660,27 +660,27 @@ namespace CaldaLia
                                 switch (key)
                                 {
                                     case "f":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1);
                                         break;
                                     case "8":
-                                        SendKeys.SendWait(c1.ToString() + 'ध');
+                                        SendKeys.SendWait(c1 + 'ध');
                                         break;
                                     case "9":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'र');
+                                        SendKeys.SendWait(c.ToString() + c1 + 'र');
                                         break;
                                     case "OemOpenBrackets":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'ष' + c1.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1);
                                         ch5 = true;
                                         break;
                                     case "Oem6":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'व');
+                                        SendKeys.SendWait(c.ToString() + c1 + 'व');
                                         break;
                                     case "J":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'र');
+                                        SendKeys.SendWait(c.ToString() + c1 + 'र');
                                         hl = false;
                                         break;
                                     case "K":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'ञ');
+                                        SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                         // ch2 makes the next vowel-sign key skip joinltr and send
                                         // its sign directly. Each of those cases clears ch2 again.
                                         ch2 = true;
@@ -690,7 +690,7 @@ namespace CaldaLia
                                         SendKeys.SendWait(c.ToString() + 'ू');
                                         break;
                                     case "Oem5":
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'य');
+                                        SendKeys.SendWait(c.ToString() + c1 + 'य');
                                         break;
                                     default:
                                         // ch and ch1 mark that ट or ढ was just typed. ch is read
@@ -1111,7 +1111,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(prv_hf_letter);
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
                                 }
                                 else
@@ -1122,13 +1122,13 @@ namespace CaldaLia
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + c2);
                                     SendKeys.SendWait('ि'.ToString());
                                 }
                                 else
                                 {
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + c2);
                                     SendKeys.SendWait('ि'.ToString());
                                 }
                                 }
@@ -1142,21 +1142,21 @@ namespace CaldaLia
                                 half_letter = true;
                                 full_letter = false;
                                 letter = c.ToString();
-                                SendKeys.SendWait(c.ToString() + c1.ToString());
+                                SendKeys.SendWait(c.ToString() + c1);
                              
                             }
                         }
                         else if (k == "F" && prvk != "F")
                         {
                             letter = c.ToString();
-                            SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                            SendKeys.SendWait(c.ToString() + c1 + c2);
                             
                         }
 
                         else 
                         {
                             letter = c.ToString();
-                            SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                            SendKeys.SendWait(c.ToString() + c1 + c2);
                             SendKeys.SendWait('ि'.ToString());
                         }
                         // letter1 holds c, c1 and c2 so later corrections can send the cluster
@@ -1219,12 +1219,12 @@ namespace CaldaLia
                         {
                             hl = false;
                             SendKeys.SendWait('त'.ToString());
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                         }
                         else if (prvk == "K")
                         {
                             SendKeys.SendWait('त'.ToString());
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait('ि'.ToString());
 
                         }
@@ -1232,7 +1232,7 @@ namespace CaldaLia
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('त'.ToString());
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait('ि'.ToString());
                         }
 

@@ -33,7 +33,7 @@ namespace CaldaLia
                         if (k != "F")
                         {
                             System.Windows.Forms.SendKeys.SendWait("द" + "्");
-                            System.Windows.Forms.SendKeys.SendWait("ध" + c1 + "");
+                            System.Windows.Forms.SendKeys.SendWait("ध" + c1);
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
 
                         }
@@ -41,17 +41,17 @@ namespace CaldaLia
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("द" + "्");
-                            System.Windows.Forms.SendKeys.SendWait("ध" + c1 + "");
+                            System.Windows.Forms.SendKeys.SendWait("ध" + c1);
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         break;
 
                     // The two characters go out in separate calls, र first, since the sign has to
                     // follow its consonant in stored order.
                     case '3':
-                        System.Windows.Forms.SendKeys.SendWait("र" + "");
-                        System.Windows.Forms.SendKeys.SendWait("ु" + "");
+                        System.Windows.Forms.SendKeys.SendWait("र");
+                        System.Windows.Forms.SendKeys.SendWait("ु");
                         break;
 
                     // In a SendKeys string a bare "+" is the Shift modifier, so the plus sign is
@@ -74,7 +74,7 @@ namespace CaldaLia
                         if (k == "M" && ch6 != true)
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ऊ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ऊ");
                             letter = "ऊ";
                         }
                         else if (k == "F")
@@ -85,13 +85,13 @@ namespace CaldaLia
                             // same pattern recurs throughout this method wherever "ि" is re-sent
                             // after a rebuilt letter.
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "फ" + "");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            System.Windows.Forms.SendKeys.SendWait("फ");
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                             letter = "फ";
                         }
                         else
                         {
-                            System.Windows.Forms.SendKeys.SendWait("" + "फ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("फ");
                             letter = "फ";
                         }
                         break;
@@ -110,7 +110,7 @@ namespace CaldaLia
                             if (k == "K" && prvk == "V" && ch != true)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "औ" + "");
+                                System.Windows.Forms.SendKeys.SendWait("औ");
                             }
                             else
                             {
@@ -119,18 +119,18 @@ namespace CaldaLia
                                 // unchanged.
                                 ckey = 'ौ';
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(ckey + "");
+                                System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
                             }
                         }
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ै" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ै");
                         }
                         else
                         {
                             ckey = 'ै';
-                            System.Windows.Forms.SendKeys.SendWait(ckey + "");
+                            System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
                         }
                         val = false;
                         break;
@@ -145,7 +145,7 @@ namespace CaldaLia
                         if (k == "B")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ई" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ई");
                         }
                         else
                         {
@@ -156,34 +156,34 @@ namespace CaldaLia
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                        System.Windows.Forms.SendKeys.SendWait("ा" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                        System.Windows.Forms.SendKeys.SendWait("ा");
                                     }
                                     else if (prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion" || prvk == "H" || prvk == "F")
                                     {
                                         if (prvk2 != "F")
                                         {
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
+                                            System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
                                         }
                                         else
                                         {
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                            System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                            System.Windows.Forms.SendKeys.SendWait("ि");
                                         }
                                     }
                                     else if (ch2)
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                        System.Windows.Forms.SendKeys.SendWait("ा" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                        System.Windows.Forms.SendKeys.SendWait("ा");
                                     }
                                     break;
 
@@ -205,15 +205,15 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                                System.Windows.Forms.SendKeys.SendWait("ौ" + "");
+                                                System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                                System.Windows.Forms.SendKeys.SendWait("ौ");
                                             }
                                             else
                                             {
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                                System.Windows.Forms.SendKeys.SendWait("ौ" + "");
+                                                System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                                System.Windows.Forms.SendKeys.SendWait("ौ");
                                             }
                                         }
                                         else
@@ -224,15 +224,15 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                                System.Windows.Forms.SendKeys.SendWait("ो" + "");
+                                                System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                                System.Windows.Forms.SendKeys.SendWait("ो");
                                             }
                                             else
                                             {
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                                System.Windows.Forms.SendKeys.SendWait("ो" + "");
+                                                System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                                System.Windows.Forms.SendKeys.SendWait("ो");
                                             }
                                         }
                                     }
@@ -244,15 +244,15 @@ namespace CaldaLia
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                            System.Windows.Forms.SendKeys.SendWait("े" + "");
+                                            System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                            System.Windows.Forms.SendKeys.SendWait("े");
                                         }
                                         else
                                         {
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                            System.Windows.Forms.SendKeys.SendWait("े" + "");
+                                            System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                            System.Windows.Forms.SendKeys.SendWait("े");
                                         }
                                     }
                                     else
@@ -263,15 +263,15 @@ namespace CaldaLia
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                            System.Windows.Forms.SendKeys.SendWait("ै" + "");
+                                            System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                            System.Windows.Forms.SendKeys.SendWait("ै");
                                         }
                                         else
                                         {
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                            System.Windows.Forms.SendKeys.SendWait("ै" + "");
+                                            System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                            System.Windows.Forms.SendKeys.SendWait("ै");
                                         }
                                     }
                                     val = false;
@@ -284,14 +284,14 @@ namespace CaldaLia
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                        System.Windows.Forms.SendKeys.SendWait("ु" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                        System.Windows.Forms.SendKeys.SendWait("ु");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
                                         if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     break;
@@ -299,15 +299,15 @@ namespace CaldaLia
                                 case "W":
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                    System.Windows.Forms.SendKeys.SendWait("ू" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                    System.Windows.Forms.SendKeys.SendWait("ू");
                                     break;
 
                                 case "H":
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                    System.Windows.Forms.SendKeys.SendWait("ी" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                    System.Windows.Forms.SendKeys.SendWait("ी");
                                     break;
 
                                 // The branches are tried in order and the first match wins. The
@@ -320,29 +320,29 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter1);
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter1);
                                         System.Windows.Forms.SendKeys.SendWait(letter);
                                     }
                                     else if (prvk == "F" && hl != true && prvk2 != "F")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1);
                                         System.Windows.Forms.SendKeys.SendWait(letter);
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     else if (hl)
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter1);
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter1);
                                     }
                                     else if (half_letter != true && full_letter != true)
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     else if (prvk2 == "F" && full_letter && prvk != "K" && phl)
                                     {
@@ -350,19 +350,19 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter1);
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter1);
                                         // letter1 is sent again, and one backspace then drops its
                                         // last character. Example: if letter1 holds shiftChar + c1
                                         // + c2 (three characters), two of them remain ahead of
                                         // letter and "ि".
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait(letter);
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + letter);
                                     }
                                     // Whichever branch ran, the next keystroke reads hl as false
                                     // and full_letter as true.
@@ -384,46 +384,46 @@ namespace CaldaLia
                             if (letter != "ट")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ऑ" + "");
+                                System.Windows.Forms.SendKeys.SendWait("ऑ");
                             }
                             else
                             {
                                 ckey = 'ॉ';
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(ckey + "");
+                                System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
                             }
                         }
                         else if (k == "Oemcomma" && letter != "ढ")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ऍ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ऍ");
                         }
                         else if (k == "M")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "उ" + "");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ॅ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("उ");
+                            System.Windows.Forms.SendKeys.SendWait("ॅ");
                         }
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ॅ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ॅ");
                         }
                         else if (k == "K" && val && letter != "झ")
                         {
                             ckey = 'ॅ';
-                            System.Windows.Forms.SendKeys.SendWait(ckey + "");
+                            System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
                         }
                         else if (k == "K" && prvk != "V" && ch2 != true)
                         {
                             ckey = 'ॉ';
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait(ckey + "");
+                            System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
                         }
                         else
                         {
                             ckey = 'ॅ';
-                            System.Windows.Forms.SendKeys.SendWait(ckey + "");
+                            System.Windows.Forms.SendKeys.SendWait(ckey.ToString());
                         }
                         val = false;
                         ch4 = false;
@@ -438,7 +438,7 @@ namespace CaldaLia
                         foreach (var halfKey in halfKeys)
                         {
                             shiftChar = unilShiftltr(ckey, key);
-                            letter = shiftChar + "";
+                            letter = shiftChar.ToString();
                             // ch7 records whether shiftChar equals the code 2341. It is read by the
                             // 'े' and default cases of the unshifted path.
                             if (shiftChar == 2341) ch7 = true;
@@ -451,13 +451,13 @@ namespace CaldaLia
                             if (key == halfKey && k != "F")
                             {
                                 half_letter = true;
-                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "");
+                                System.Windows.Forms.SendKeys.SendWait(shiftChar + c1);
                                 // Setting c to '$' makes both c == '#' checks further down false
                                 // for this keystroke, so the half form just sent gets no second
                                 // output.
                                 c = '$';
                                 hl = true;
-                                letter1 = shiftChar + "" + c1 + "";
+                                letter1 = shiftChar + c1;
                                 full_letter = false;
                                 if (prvk == "F" && hl == true && phl==true)
                                 {
@@ -467,16 +467,16 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + c2);
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + c2);
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                 }
                                 break;
@@ -485,8 +485,8 @@ namespace CaldaLia
                             {
 
                                 half_letter = true;
-                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
-                                letter1 = shiftChar + "" + c1 + "" + c2 + "";
+                                System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + c2);
+                                letter1 = shiftChar + c1 + c2;
                                 c = '$';
                                 hl = true;
                                 full_letter = false;
@@ -498,8 +498,8 @@ namespace CaldaLia
                             if (key == "Oem6")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + "व");
-                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + "व");
+                                System.Windows.Forms.SendKeys.SendWait("ि");
                             }
                             // On this numeric match shiftChar is sent alone with "ि". ch4 is set,
                             // which stops val from being raised in cases 'S' and 'े', and hl is
@@ -507,8 +507,8 @@ namespace CaldaLia
                             else if (shiftChar == 2333)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "");
-                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
+                                System.Windows.Forms.SendKeys.SendWait("ि");
                                 ch4 = true;
                                 hl = false;
                             }
@@ -519,14 +519,14 @@ namespace CaldaLia
                                 // later resending.
                                 if (prvk != "K")
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
-                                    letter1 = shiftChar + "" + c1 + "" + c2 + "";
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + c2);
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
+                                    letter1 = shiftChar + c1 + c2;
                                 }
                                 else
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "" + c1 + "" + c2 + "");
-                                    letter1 = shiftChar + "" + c1 + "" + c2 + "";
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + c2);
+                                    letter1 = shiftChar + c1 + c2;
                                 }
                                 hl = true;
                             }
@@ -536,14 +536,14 @@ namespace CaldaLia
                                 // previous character is deleted first unless prvk is "K".
                                 if (prvk == "K")
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + shiftChar + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                             }
                         }
@@ -555,11 +555,11 @@ namespace CaldaLia
                             if (c == '#' && k == "F")
                             {
                                 c = unilShiftltr(ckey, key);
-                                letter = c + "";
+                                letter = c.ToString();
                                 if (key == "OemOpenBrackets")
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "ष" + c1 + "" + c2 + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c + c1 + "ष" + c1 + c2);
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                     // ch5 records that the OemOpenBrackets conjunct was sent. The
                                     // 'ा' case reads it to choose between a three-backspace and a
                                     // one-backspace removal.
@@ -569,38 +569,38 @@ namespace CaldaLia
                                 if (key == "K")
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "ञ" + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c + c1 + "ञ");
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                             }
                             if (c == '#' && k != "F")
                             {
                                 c = unilShiftltr(ckey, key);
-                                letter = c + "";
+                                letter = c.ToString();
                                 switch (key)
                                 {
                                     case "f":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1);
                                         break;
                                     case "8":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c1 + "" + "ध" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c1 + "ध");
                                         break;
                                     case "9":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "र" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + "र");
                                         break;
                                     case "OemOpenBrackets":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "ष" + c1 + "" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + "ष" + c1);
                                         ch5 = true;
                                         break;
                                     case "Oem6":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "व" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + "व");
                                         break;
                                     case "J":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "र" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + "र");
                                         hl = false;
                                         break;
                                     case "K":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "ञ" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + "ञ");
                                         // ch2 is set after the "K" conjunct. The unshifted
                                         // vowel-sign cases skip joinltr while it is set, and each
                                         // of them clears it again.
@@ -608,10 +608,10 @@ namespace CaldaLia
                                         hl = false;
                                         break;
                                     case "Oem1":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + "ू");
+                                        System.Windows.Forms.SendKeys.SendWait(c + "ू");
                                         break;
                                     case "Oem5":
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + "य" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + "य");
                                         break;
                                     default:
                                         // ch and ch1 record whether c equals the codes 2335 and
@@ -626,7 +626,7 @@ namespace CaldaLia
                                         else ch1 = false;
                                         // c is sent before the corrections below, so their
                                         // backspace counts include this character.
-                                        System.Windows.Forms.SendKeys.SendWait(c + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString());
                                         if (prvk == "F" && hl == true)
                                         {
                                             if (prvk2 != "K")
@@ -643,8 +643,8 @@ namespace CaldaLia
                                                 // same.
                                                 System.Windows.Forms.SendKeys.SendWait(letter1);
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c + "");
-                                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                                                System.Windows.Forms.SendKeys.SendWait("ि");
                                             }
                                             else
                                             {
@@ -654,8 +654,8 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait(letter1);
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c + "");
-                                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                                                System.Windows.Forms.SendKeys.SendWait("ि");
                                             }
                                         }
                                         // hl is cleared and full_letter set, the same way the
@@ -695,7 +695,7 @@ namespace CaldaLia
                         {
                             key2 = "आ";
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "आ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("आ");
                         }
                         else if (k == "OemOpenBrackets" && ch5 != true || k == "Oem7" || k == "OemQuestion" || k == "H" || k == "F" || (half_letter == false && hl) || k == "OemPeriod" && ch4 != true)
                         {
@@ -704,7 +704,7 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                System.Windows.Forms.SendKeys.SendWait("ि");
                             }
                             else if (prvk == "F" && half_letter != true && ch5 != true)
                             {
@@ -713,16 +713,16 @@ namespace CaldaLia
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait(letter + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(letter);
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait(letter + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(letter);
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
 
                             }
@@ -747,7 +747,7 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                System.Windows.Forms.SendKeys.SendWait("ि");
                             }
                             else
                             {
@@ -756,7 +756,7 @@ namespace CaldaLia
 
                             }
                         }
-                        else System.Windows.Forms.SendKeys.SendWait(c + "");
+                        else System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         ch2 = false;
                         // ch4 lasts until this sign: the S, े and W keys read val only right after ा.
                         ch4 = false;
@@ -770,11 +770,11 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ी" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ी");
                         }
                         else
                         {
-                            System.Windows.Forms.SendKeys.SendWait(c + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         }
                         ch2 = false;
                         break;
@@ -787,11 +787,11 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ु" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ु");
                         }
                         else
                         {
-                            System.Windows.Forms.SendKeys.SendWait(c + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         }
                         ch2 = false;
                         break;
@@ -804,11 +804,11 @@ namespace CaldaLia
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ू" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ू");
                         }
                         else
                         {
-                            System.Windows.Forms.SendKeys.SendWait(c + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         }
                         ch2 = false;
                         break;
@@ -842,7 +842,7 @@ namespace CaldaLia
                             if (prvk != "K")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ँ" + "");
+                                System.Windows.Forms.SendKeys.SendWait("ँ");
                             }
                             else if (letter == "ट")
                             {
@@ -851,14 +851,14 @@ namespace CaldaLia
                                 c = 'ँ';
 
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ा" + "");
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait("ा");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                             else
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "आ" + "");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ँ" + "");
+                                System.Windows.Forms.SendKeys.SendWait("आ");
+                                System.Windows.Forms.SendKeys.SendWait("ँ");
                             }
 
                         }
@@ -868,35 +868,35 @@ namespace CaldaLia
                             if (prvk == "K" && ch2 != true && val != true)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ा" + "");
-                                System.Windows.Forms.SendKeys.SendWait("" + c + "");
+                                System.Windows.Forms.SendKeys.SendWait("ा");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                             else if (k == "OemOpenBrackets")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                             else if (prvk == "Oemcomma" && letter != "ढ")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ए" + "");
-                                System.Windows.Forms.SendKeys.SendWait("ँ" + "");
+                                System.Windows.Forms.SendKeys.SendWait("ए");
+                                System.Windows.Forms.SendKeys.SendWait("ँ");
                             }
                             else
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                         }
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ं" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ं");
                         }
                         else
                         {
                             c = 'ं';
-                            System.Windows.Forms.SendKeys.SendWait(c + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         }
                         // ch2, ch3 and val are all reset, so none of them outlasts this keystroke.
                         ch2 = false;
@@ -912,7 +912,7 @@ namespace CaldaLia
                         if (k == "Oemcomma" && k != "K" && ch1 != true)
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "ऐ" + "");
+                            System.Windows.Forms.SendKeys.SendWait("ऐ");
                         }
                         else if (k == "K" && ch2 != true && val == true)
                         {
@@ -920,12 +920,12 @@ namespace CaldaLia
                             {
                                 c = 'ो';
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                             else
                             {
                                 c = 'े';
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                         }
                         else if (k != "Oemcomma" && k == "K" && ch2 != true)
@@ -935,29 +935,29 @@ namespace CaldaLia
                             if (key2 == "आ" && prvk == "V" && ch != true)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + "ओ" + "");
+                                System.Windows.Forms.SendKeys.SendWait("ओ");
                             }
                             else if (prvk2 == "F" && ch7 && phl==true)
                             {
                                 c = 'ो';
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                             else
                             {
                                 c = 'ो';
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
                             }
                         }
                         else if (k == "OemOpenBrackets")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + "े" + "");
+                            System.Windows.Forms.SendKeys.SendWait("े");
                         }
                         else
                         {
                             c = 'े';
-                            System.Windows.Forms.SendKeys.SendWait(c + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         }
                         // key2 and the one-shot flags are cleared, so an आ from an earlier key
                         // cannot turn a later े into ओ.
@@ -991,10 +991,10 @@ namespace CaldaLia
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     // One backspace after prv_hf_letter drops its last character
                                     // before the new cluster and "ि" follow.
-                                    System.Windows.Forms.SendKeys.SendWait("" + prv_hf_letter + "");
+                                    System.Windows.Forms.SendKeys.SendWait(prv_hf_letter);
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + c2 + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c + c1 + c2);
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
@@ -1004,14 +1004,14 @@ namespace CaldaLia
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + c2 + "");
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + c2);
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + c2 + "");
-                                        System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                        System.Windows.Forms.SendKeys.SendWait(c + c1 + c2);
+                                        System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                 }
                             }
@@ -1019,23 +1019,23 @@ namespace CaldaLia
                             {
                                 half_letter = true;
                                 full_letter = false;
-                                letter = c + "";
-                                System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "");
+                                letter = c.ToString();
+                                System.Windows.Forms.SendKeys.SendWait(c + c1);
                             }
                         }
                         else if (k == "F" && prvk != "F")
                         {
-                            letter = c + "";
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + c2 + "");
+                            letter = c.ToString();
+                            System.Windows.Forms.SendKeys.SendWait(c + c1 + c2);
                         }
                         else
                         {
-                            letter = c + "";
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + c1 + "" + c2 + "");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            letter = c.ToString();
+                            System.Windows.Forms.SendKeys.SendWait(c + c1 + c2);
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         hl = true;
-                        letter1 = c + "".ToString() + c1 + "" + c2 + "";
+                        letter1 = c + c1 + c2;
                         break;
                     // '्' goes to joinltr when k is "K", or when prvk is "F" with full_letter set.
                     // Otherwise the sign is followed by र. With k "H", two characters are replaced
@@ -1058,20 +1058,20 @@ namespace CaldaLia
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + letter1 + "");
+                            System.Windows.Forms.SendKeys.SendWait(letter1);
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + letter + "");
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "" + "र");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            System.Windows.Forms.SendKeys.SendWait(letter);
+                            System.Windows.Forms.SendKeys.SendWait(c + "र");
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         else if (k == "H")
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + letter + "" + c + "" + "र");
-                            System.Windows.Forms.SendKeys.SendWait("ी" + "");
+                            System.Windows.Forms.SendKeys.SendWait(letter + c + "र");
+                            System.Windows.Forms.SendKeys.SendWait("ी");
                         }
-                        else System.Windows.Forms.SendKeys.SendWait("" + c + "" + "र");
+                        else System.Windows.Forms.SendKeys.SendWait(c + "र");
                         break;
                     // This key never sends ञ itself. It sends त, then c1 and र, adding "ि" when k
                     // is "F". hl is cleared only when k is not "F".
@@ -1080,18 +1080,18 @@ namespace CaldaLia
                         {
                             hl = false;
                             System.Windows.Forms.SendKeys.SendWait("त");
-                            System.Windows.Forms.SendKeys.SendWait("" + c1 + "" + "र");
+                            System.Windows.Forms.SendKeys.SendWait(c1 + "र");
                         }
                         else if (prvk == "K")
                         {
                             System.Windows.Forms.SendKeys.SendWait("त");
-                            System.Windows.Forms.SendKeys.SendWait("" + c1 + "" + "र");
+                            System.Windows.Forms.SendKeys.SendWait(c1 + "र");
                             System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         else
                         {
                             System.Windows.Forms.SendKeys.SendWait("त");
-                            System.Windows.Forms.SendKeys.SendWait("" + c1 + "" + "र");
+                            System.Windows.Forms.SendKeys.SendWait(c1 + "र");
                             System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         break;
@@ -1103,28 +1103,28 @@ namespace CaldaLia
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + letter + "");
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            System.Windows.Forms.SendKeys.SendWait(letter);
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         else
                         {
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         }
                         break;
                     // c is sent first, so the repairs below count it among the characters they
                     // delete.
                     default:
                         key2 = "";
-                        letter = c + "";
-                        System.Windows.Forms.SendKeys.SendWait(c + "");
+                        letter = c.ToString();
+                        System.Windows.Forms.SendKeys.SendWait(c.ToString());
                         if (k == "F" && half_letter != true)
                         {
                             if (hl != true && prvk == "K")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                                System.Windows.Forms.SendKeys.SendWait("ि");
                                 full_letter = true;
                             }
                             else if (hl != true && prvk != "K")
@@ -1132,8 +1132,8 @@ namespace CaldaLia
                                 if (prvk2 != "F")
                                 {
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                     full_letter = true;
                                 }
                                 else
@@ -1143,8 +1143,8 @@ namespace CaldaLia
                                     // unchanged.
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                                    System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                    System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait("ि");
                                     full_letter = true;
                                 }
                             }
@@ -1152,8 +1152,8 @@ namespace CaldaLia
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                                System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                                System.Windows.Forms.SendKeys.SendWait("ि");
                             }
                         }
                         else if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl == true)
@@ -1162,18 +1162,18 @@ namespace CaldaLia
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + letter1 + "");
+                            System.Windows.Forms.SendKeys.SendWait(letter1);
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         else if (prvk == "F" && hl && ch7 != true)
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                            System.Windows.Forms.SendKeys.SendWait("" + c + "");
-                            System.Windows.Forms.SendKeys.SendWait("ि" + "");
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString());
+                            System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         // full_letter is set, and phl takes hl before hl is cleared, so the next
                         // keystroke sees this key's hl in phl.

@@ -27,7 +27,7 @@ namespace CaldaLia
                     case '0':
                         if (k != "F")
                         {
-                            SendKeys.SendWait("द".ToString()); SendKeys.SendWait("्".ToString()); SendKeys.SendWait("ध".ToString() + c1);
+                            SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1);
                             SendKeys.SendWait("{BACKSPACE}");
                         }
                         else
@@ -36,14 +36,14 @@ namespace CaldaLia
                             // typed after it. Unicode stores ि after its consonant cluster even
                             // though it is drawn on the left.
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("द".ToString()); SendKeys.SendWait("्".ToString()); SendKeys.SendWait("ध".ToString() + c1);
+                            SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1);
                             SendKeys.SendWait("{BACKSPACE}");
-                            SendKeys.SendWait("ि".ToString());
+                            SendKeys.SendWait("ि");
                         }
                         break;
 
                     case '3':
-                        SendKeys.SendWait("र".ToString()); SendKeys.SendWait("ु".ToString());
+                        SendKeys.SendWait("र"); SendKeys.SendWait("ु");
                         break;
 
                     case '4':
@@ -53,7 +53,7 @@ namespace CaldaLia
                         break;
 
                     case 'A':
-                        SendKeys.SendWait("।".ToString());
+                        SendKeys.SendWait("।");
                         break;
 
                     case 'Q':

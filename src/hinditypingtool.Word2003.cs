@@ -33,7 +33,7 @@ namespace CaldaLia
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("द");
                             System.Windows.Forms.SendKeys.SendWait("्");
-                            System.Windows.Forms.SendKeys.SendWait("ध" + c1.ToString());
+                            System.Windows.Forms.SendKeys.SendWait("ध" + c1);
                             // The backspace acts on the last thing sent, which ends with c1. If c1
                             // is moved or more characters are appended after it, this backspace
                             // removes something else.
@@ -45,7 +45,7 @@ namespace CaldaLia
                         {
                             System.Windows.Forms.SendKeys.SendWait("द");
                             System.Windows.Forms.SendKeys.SendWait("्");
-                            System.Windows.Forms.SendKeys.SendWait("ध" + c1.ToString());
+                            System.Windows.Forms.SendKeys.SendWait("ध" + c1);
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                         }
                         break;
@@ -147,7 +147,7 @@ namespace CaldaLia
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         System.Windows.Forms.SendKeys.SendWait("ा");
                                     }
                                     else if (prvk == "OemOpenBrackets" || prvk == "Oem7" || prvk == "OemPeriod" || prvk == "OemQuestion" || prvk == "H" || prvk == "F")
@@ -158,25 +158,25 @@ namespace CaldaLia
                                         if (prvk2 != "F")
                                         {
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         }
                                         else
                                         {
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                             System.Windows.Forms.SendKeys.SendWait("ि");
                                         }
                                     }
                                     else if (ch2)
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         System.Windows.Forms.SendKeys.SendWait("ा");
                                     }
                                     break;
@@ -199,14 +199,14 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("ो");
                                             }
                                             else
                                             {
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("ो");
                                             }
 
@@ -219,14 +219,14 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("ौ");
                                             }
                                             else
                                             {
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("ौ");
                                             }
 
@@ -242,14 +242,14 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("े");
                                             }
                                             else
                                             {
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("े");
                                             }
                                         }
@@ -261,14 +261,14 @@ namespace CaldaLia
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("ै");
                                             }
                                             else
                                             {
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 System.Windows.Forms.SendKeys.SendWait("ै");
                                             }
                                         }
@@ -285,14 +285,14 @@ namespace CaldaLia
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         System.Windows.Forms.SendKeys.SendWait("ु");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         if (prvk == "F") System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
 
@@ -300,7 +300,7 @@ namespace CaldaLia
                                 case "W":
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                    System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                     System.Windows.Forms.SendKeys.SendWait("ू");
 
                                     break;
@@ -309,14 +309,14 @@ namespace CaldaLia
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         System.Windows.Forms.SendKeys.SendWait("ी");
                                     }
                                     else
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                         System.Windows.Forms.SendKeys.SendWait("ी");
                                     }
                                     break;
@@ -333,14 +333,14 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 // letter1 is resent before letter so the half form comes first and
                                 // the two join into a conjunct.
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter1);
                                 System.Windows.Forms.SendKeys.SendWait(letter);
                             }
                             else if (prvk == "F" && hl==false && prvk2!="F")
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString());
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1);
                                 System.Windows.Forms.SendKeys.SendWait(letter);
                                 System.Windows.Forms.SendKeys.SendWait("ि");
                             }
@@ -348,13 +348,13 @@ namespace CaldaLia
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter1);
                             }
                             else if (half_letter == false && full_letter==false)
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                                 System.Windows.Forms.SendKeys.SendWait("ि");
                                 
                             }
@@ -364,7 +364,7 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter1);
                                 // This backspace drops the last character of letter1 before letter
                                 // and ि are sent, so only the leading part of the half letter
                                 // stays in front of the new consonant.
@@ -375,7 +375,7 @@ namespace CaldaLia
                             else
                             {
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + letter);
                             }
                             
                             // Once this arm finishes, the cluster counts as complete: no half
@@ -478,8 +478,8 @@ namespace CaldaLia
                                     // keys resend when they rebuild the cluster.
                                     half_letter = true;
                                     
-                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
-                                    letter1 = shiftChar.ToString() + c1.ToString();
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1);
+                                    letter1 = shiftChar.ToString() + c1;
                                     // Setting c to '$' stops the c == '#' blocks below from
                                     // running for this key.
                                     c = '$';
@@ -498,7 +498,7 @@ namespace CaldaLia
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                            System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                            System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             System.Windows.Forms.SendKeys.SendWait("ि");
                                         }
                                         else
@@ -507,7 +507,7 @@ namespace CaldaLia
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
 
-                                            System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                            System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             System.Windows.Forms.SendKeys.SendWait("ि");
                                         }
                                     }
@@ -519,8 +519,8 @@ namespace CaldaLia
                                 else if (key == halfKeys[i] && k=="F" && hl)
                                 {
                                     half_letter = true;
-                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                    System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                     c = '$';
                                     hl = true;
                                     full_letter = false;
@@ -537,7 +537,7 @@ namespace CaldaLia
                                     if (key == "Oem6")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + "व");
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
 
@@ -559,14 +559,14 @@ namespace CaldaLia
                                     if (prvk != "K")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                         System.Windows.Forms.SendKeys.SendWait("ि");
-                                        letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                        letter1 = shiftChar.ToString() + c1 + c2;
                                     }
                                     else
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                        letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                        System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                        letter1 = shiftChar.ToString() + c1 + c2;
                                     }
                                     hl = true;
                                 }
@@ -600,14 +600,14 @@ namespace CaldaLia
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         // ch5 is read by the unshifted ा key, which handles the
                                         // letter after this ष conjunct differently.
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "ष" + c1.ToString() + c2.ToString());
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2);
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                         ch5 = true;
                                     }
                                     if (key == "K")
                                     {
                                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "ञ");
+                                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
                                 }
@@ -618,27 +618,27 @@ namespace CaldaLia
                                     switch (key)
                                     {
                                         case "f":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString());
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1);
                                             break;
                                         case "8":
-                                            System.Windows.Forms.SendKeys.SendWait( c1.ToString() + "ध");
+                                            System.Windows.Forms.SendKeys.SendWait( c1 + "ध");
                                             break;
                                         case "9":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "र");
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "र");
                                             break;
                                         case "OemOpenBrackets":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "ष" + c1.ToString());
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "ष" + c1);
                                             ch5 = true;
                                             break;
                                         case "Oem6":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "व");
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "व");
                                             break;
                                         case "J":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "र");
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "र");
                                             hl = false;
                                             break;
                                         case "K":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "ञ");
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                             // ch2 blocks the k == "K" join paths of the next
                                             // vowel-sign key. Each of those cases clears it again,
                                             // so it lasts for one key only.
@@ -649,7 +649,7 @@ namespace CaldaLia
                                             System.Windows.Forms.SendKeys.SendWait(c.ToString() + "ू");
                                             break;
                                         case "Oem5":
-                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + "य");
+                                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "य");
                                             break;
                                         default:
                                             // The code point is compared against 2335 and 2338. ch
@@ -1060,7 +1060,7 @@ namespace CaldaLia
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait(prv_hf_letter);
                                 System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + c2);
                                 System.Windows.Forms.SendKeys.SendWait("ि");
                             }
                             else
@@ -1071,12 +1071,12 @@ namespace CaldaLia
                                     // erased before the cluster and ि are retyped.
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
-                                    System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + c2);
                                     System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                                 else
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + c2);
                                     System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
                             }
@@ -1087,22 +1087,22 @@ namespace CaldaLia
                             half_letter = true;
                             full_letter = false;
                             letter = c.ToString();
-                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString());
+                            System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1);
                         }
                     }
                     else if (k=="F" && prvk!="F")
                     {
                         letter = c.ToString();
-                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + c2);
                     }
                     else
                     {
                         letter = c.ToString();
-                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                        System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + c2);
                         System.Windows.Forms.SendKeys.SendWait("ि");
                     }
                     hl = true;
-                    letter1 = c.ToString() + c1.ToString() + c2.ToString();
+                    letter1 = c.ToString() + c1 + c2;
 
                     break;
                     
@@ -1150,19 +1150,19 @@ namespace CaldaLia
                         {
                             hl = false;
                             System.Windows.Forms.SendKeys.SendWait("त");
-                            System.Windows.Forms.SendKeys.SendWait(c1.ToString() + "र");
+                            System.Windows.Forms.SendKeys.SendWait(c1 + "र");
                         }
                         else if (prvk=="K")
                         {
                             System.Windows.Forms.SendKeys.SendWait("त");
-                            System.Windows.Forms.SendKeys.SendWait(c1.ToString() + "र");
+                            System.Windows.Forms.SendKeys.SendWait(c1 + "र");
                             System.Windows.Forms.SendKeys.SendWait("ि");
                         }
                         else
                         {
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("त");
-                            System.Windows.Forms.SendKeys.SendWait(c1.ToString() + "र");
+                            System.Windows.Forms.SendKeys.SendWait(c1 + "र");
                             System.Windows.Forms.SendKeys.SendWait("ि");
                         }
 

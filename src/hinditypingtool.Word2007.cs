@@ -114,8 +114,8 @@ namespace CaldaLia
                                 if (key == halfKeys[i] && k != "F")
                                 {
                                     half_letter = true;
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString());
-                                    letter1 = shiftChar.ToString() + c1.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1);
+                                    letter1 = shiftChar.ToString() + c1;
 
                                     c = '$';
                                     hl = true;
@@ -137,7 +137,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             SendKeys.SendWait("ि");
                                         }
 
@@ -146,7 +146,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             SendKeys.SendWait("ि");
 
                                         }
@@ -160,8 +160,8 @@ namespace CaldaLia
                                 if (key == halfKeys[i] && k == "F" && hl)
                                 {
                                     half_letter = true;
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                    letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                    letter1 = shiftChar.ToString() + c1 + c2;
                                     c = '$';
                                     hl = true;
                                     full_letter = false;
@@ -178,7 +178,7 @@ namespace CaldaLia
                                 {
 
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + 'व');
+                                    SendKeys.SendWait(shiftChar.ToString() + c1 + 'व');
                                     SendKeys.SendWait("ि");
                                 }
                                 // 'झ' is retyped alone with 'ि' after it. It sets ch4, which stops
@@ -199,16 +199,16 @@ namespace CaldaLia
                                         if (prvk != "K")
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
-                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
+                                            SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
                                             SendKeys.SendWait("ि");
-                                            letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                            letter1 = shiftChar.ToString() + c1 + c2;
 
 
                                         }
                                         else
                                         {
-                                            SendKeys.SendWait(shiftChar.ToString() + c1.ToString() + c2.ToString());
-                                            letter1 = shiftChar.ToString() + c1.ToString() + c2.ToString();
+                                            SendKeys.SendWait(shiftChar.ToString() + c1 + c2);
+                                            letter1 = shiftChar.ToString() + c1 + c2;
 
                                         }
                                         hl = true;
@@ -243,14 +243,14 @@ namespace CaldaLia
                                     if (key == "OemOpenBrackets")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'ष' + c1 + c2);
+                                        SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1 + c2);
                                         SendKeys.SendWait("ि");
                                         ch5 = true;
                                     }
                                     if (key == "K")
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + 'ञ');
+                                        SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                         SendKeys.SendWait("ि");
                                     }
 
@@ -263,19 +263,19 @@ namespace CaldaLia
                                     {
 
                                         case "f":
-                                            SendKeys.SendWait(c.ToString() + c1.ToString());
+                                            SendKeys.SendWait(c.ToString() + c1);
 
                                             break;
                                         case "8":
-                                            SendKeys.SendWait(c1.ToString() + 'ध');
+                                            SendKeys.SendWait(c1 + 'ध');
 
                                             break;
                                         case "9":
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + 'र');
+                                            SendKeys.SendWait(c.ToString() + c1 + 'र');
 
                                             break;
                                         case "OemOpenBrackets":
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + 'ष' + c1);
+                                            SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1);
                                             ch5 = true;
                                             break;
 
@@ -286,14 +286,14 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             break;
                                         case "J":
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + 'र');
+                                            SendKeys.SendWait(c.ToString() + c1 + 'र');
                                             // J and K clear hl so the next key does not take the
                                             // hl paths. K also sets ch2, which makes the next
                                             // vowel key skip joinltr.
                                             hl = false;
                                             break;
                                         case "K":
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + 'ञ');
+                                            SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                             ch2 = true;
                                             hl = false;
                                             break;
@@ -302,7 +302,7 @@ namespace CaldaLia
 
                                             break;
                                         case "Oem5":
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + 'य');
+                                            SendKeys.SendWait(c.ToString() + c1 + 'य');
 
                                             break;
                                         default:
@@ -562,7 +562,7 @@ namespace CaldaLia
 
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ा");
                                     }
                                     else
@@ -575,25 +575,25 @@ namespace CaldaLia
                                             if (prvk2 != "F")
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ि");
                                             }
 
                                         }
                                         else if (ch2)
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                         else
                                         {
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
 
-                                            SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                            SendKeys.SendWait(c.ToString() + c1 + letter);
                                             SendKeys.SendWait("ा");
 
                                         }
@@ -620,7 +620,7 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ो");
 
                                             }
@@ -628,7 +628,7 @@ namespace CaldaLia
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ो");
 
                                             }
@@ -642,7 +642,7 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ौ");
 
                                             }
@@ -650,7 +650,7 @@ namespace CaldaLia
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ौ");
 
                                             }
@@ -669,14 +669,14 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("े");
                                             }
                                             else
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("े");
                                             }
                                         }
@@ -691,7 +691,7 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
 
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ै");
 
                                             }
@@ -699,7 +699,7 @@ namespace CaldaLia
                                             {
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter);
                                                 SendKeys.SendWait("ै");
 
 
@@ -718,7 +718,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
 
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ु");
                                     }
 
@@ -726,7 +726,7 @@ namespace CaldaLia
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         if (prvk == "F") SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         if (prvk == "F") SendKeys.SendWait("ि");
 
                                     }
@@ -738,7 +738,7 @@ namespace CaldaLia
 
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                    SendKeys.SendWait(c.ToString() + c1 + letter);
                                     SendKeys.SendWait("ू");
 
                                     break;
@@ -749,14 +749,14 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
 
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ी");
                                     }
                                     else
                                     {
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter);
                                         SendKeys.SendWait("ी");
 
                                     }
@@ -771,7 +771,7 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                         SendKeys.SendWait(letter);
                                     }
 
@@ -781,7 +781,7 @@ namespace CaldaLia
                                             SendKeys.SendWait("{BACKSPACE}");
                                             SendKeys.SendWait("{BACKSPACE}");
 
-                                            SendKeys.SendWait(c.ToString() + c1.ToString());
+                                            SendKeys.SendWait(c.ToString() + c1);
                                             SendKeys.SendWait(letter);
                                             SendKeys.SendWait("ि");
                                         }
@@ -792,7 +792,7 @@ namespace CaldaLia
                                                 SendKeys.SendWait("{BACKSPACE}");
                                                 SendKeys.SendWait("{BACKSPACE}");
 
-                                                SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                                SendKeys.SendWait(c.ToString() + c1 + letter1);
 
                                             }
                                             else
@@ -803,7 +803,7 @@ namespace CaldaLia
                                                     SendKeys.SendWait("{BACKSPACE}");
            
 
-                                                    SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                    SendKeys.SendWait(c.ToString() + c1 + letter);
                                                     SendKeys.SendWait("ि");
                                                 }
                                                 else
@@ -814,7 +814,7 @@ namespace CaldaLia
                                                         SendKeys.SendWait("{BACKSPACE}");
                                                         SendKeys.SendWait("{BACKSPACE}");
 
-                                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter1);
+                                                        SendKeys.SendWait(c.ToString() + c1 + letter1);
                                                         SendKeys.SendWait("{BACKSPACE}");
                                                         SendKeys.SendWait(letter);
                                                         SendKeys.SendWait("ि");
@@ -823,7 +823,7 @@ namespace CaldaLia
                                                     {
 
                                                         SendKeys.SendWait("{BACKSPACE}");
-                                                        SendKeys.SendWait(c.ToString() + c1.ToString() + letter);
+                                                        SendKeys.SendWait(c.ToString() + c1 + letter);
 
                                                     }
 
@@ -1219,7 +1219,7 @@ namespace CaldaLia
                                     SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(prv_hf_letter);
                                     SendKeys.SendWait("{BACKSPACE}");
-                                    SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                    SendKeys.SendWait(c.ToString() + c1 + c2);
                                     SendKeys.SendWait("ि");
                                 }
 
@@ -1231,14 +1231,14 @@ namespace CaldaLia
                                         SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait("{BACKSPACE}");
 
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2);
                                         SendKeys.SendWait("ि");
                                     }
                                     else
                                     {
 
                                         SendKeys.SendWait("{BACKSPACE}");
-                                        SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                        SendKeys.SendWait(c.ToString() + c1 + c2);
                                         SendKeys.SendWait("ि");
 
                                     }
@@ -1252,7 +1252,7 @@ namespace CaldaLia
                                 half_letter = true;
                                 full_letter = false;
                                 letter = c.ToString();
-                                SendKeys.SendWait(c.ToString() + c1.ToString());
+                                SendKeys.SendWait(c.ToString() + c1);
 
                             }
                         }
@@ -1261,12 +1261,12 @@ namespace CaldaLia
                             if (k == "F" && prvk != "F")
                             {
                                 letter = c.ToString();
-                                SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(c.ToString() + c1 + c2);
                             }
                             else
                             {
                                 letter = c.ToString();
-                                SendKeys.SendWait(c.ToString() + c1.ToString() + c2.ToString());
+                                SendKeys.SendWait(c.ToString() + c1 + c2);
                                 SendKeys.SendWait("ि");
                             }
                         // Set on every path for these four letters, so the next key always sees hl
@@ -1274,7 +1274,7 @@ namespace CaldaLia
                         hl = true;
                         // letter1 is rebuilt from this key's c on every path, replacing any
                         // cluster kept by an earlier key.
-                        letter1 = c.ToString() + c1.ToString() + c2.ToString();
+                        letter1 = c.ToString() + c1 + c2;
 
                         break;
 
@@ -1330,12 +1330,12 @@ namespace CaldaLia
                         {
                             hl = false;
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                         }
                         else if (prvk == "K")
                         {
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait("ि");
 
                         }
@@ -1343,7 +1343,7 @@ namespace CaldaLia
                         {
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("त");
-                            SendKeys.SendWait(c1.ToString() + "र");
+                            SendKeys.SendWait(c1 + "र");
                             SendKeys.SendWait("ि");
                         }
                         break;
