@@ -445,7 +445,7 @@ namespace CaldaLia
                             else ch7 = false;
                             // phl is copied from hl before the match below sets hl. At the
                             // matching item it therefore holds hl as the previous keystroke left
-                            // it, and the check at 385 relies on that one-step delay.
+                            // it, and the prvk == "F" check below relies on that one-step delay.
                             if (hl == true) phl = true;
                             else phl = false;
                             if (key == halfKey && k != "F")
