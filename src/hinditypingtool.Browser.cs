@@ -30,10 +30,11 @@ namespace CaldaLia
                         }
                         else
                         {
-                            // After F, the character before the cursor is removed and 'ि' is sent
-                            // last. In Unicode, 'ि' is stored after the consonant or conjunct it
-                            // is drawn in front of.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // After F, the 'ि' before the cursor is removed (after K none was
+                            // typed) and 'ि' is sent last. In Unicode, 'ि' is stored after the
+                            // consonant or conjunct it is drawn in front of.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("द");
                             SendKeys.SendWait("्");
                             SendKeys.SendWait("ध" + c1);
@@ -77,7 +78,8 @@ namespace CaldaLia
                         }
                         else if (k == "F")
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("फ");
                             SendKeys.SendWait("ि");
                             letter = "फ";
@@ -507,7 +509,8 @@ namespace CaldaLia
                         {
                             if (key == "Oem6")
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString() + c1 + 'व');
                                 SendKeys.SendWait('ि'.ToString());
                             }
@@ -515,7 +518,8 @@ namespace CaldaLia
                             // blocks val from being set in the Shift+S case and the 'े' case.
                             else if (shiftChar == 2333)
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait('ि'.ToString());
                                 ch4 = true;
@@ -568,7 +572,8 @@ namespace CaldaLia
                                 letter = c.ToString();
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     // ch5 is set whenever a 'ष' conjunct is sent. The 'ा' case
                                     // checks it before removing characters after OemOpenBrackets.
                                     SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1 + c2);
@@ -577,7 +582,8 @@ namespace CaldaLia
                                 }
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                     SendKeys.SendWait('ि'.ToString());
                                 }
@@ -1205,10 +1211,11 @@ namespace CaldaLia
                         }
                         else if (((((k == "Oem7") || (k == "OemPeriod")) || ((k == "OemQuestion") || (k == "OemOpenBrackets"))) && (prvk == "F")) && hl)
                         {
-                            // After F with hl set, five backspaces remove c and the earlier
-                            // cluster. letter1 is sent with its last character dropped, and then c
-                            // and 'ि'.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // After F with hl set, five backspaces (four after K, which typed no
+                            // 'ि') remove c and the earlier cluster. letter1 is sent with its last
+                            // character dropped, and then c and 'ि'.
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");

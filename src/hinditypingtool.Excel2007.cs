@@ -18,10 +18,10 @@ namespace CaldaLia
 				switch (ckey)
 				{
 				case '0':
-					// When k is "F", one earlier character is deleted first and ि is added after
-					// the conjunct.
+					// When k is "F", one earlier character (ि, none after K) is deleted first and
+					// ि is added after the conjunct.
 					if (k != "F") { SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}");}
-					else { SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ि");}
+					else { if (prvk != "K") SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ि");}
 					break;
 				case 'Q':
 					c = unilShiftltr(ckey, key);
@@ -31,7 +31,7 @@ namespace CaldaLia
 					{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("ऊ"); letter = "ऊ"; }
 					else
 						if (k == "F")
-						{ SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("फ"); SendKeys.SendWait("ि"); letter = "फ"; }
+						{ if (prvk != "K") SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("फ"); SendKeys.SendWait("ि"); letter = "फ"; }
 						else
 						{ SendKeys.SendWait("फ"); letter = "फ"; }
 					break;
@@ -343,12 +343,12 @@ namespace CaldaLia
 					if (k == "F" && key != "OemOpenBrackets" && key != "K" && !hl)
 					{
 						if (key == "Oem6") {
-							SendKeys.SendWait("{BACKSPACE}");
+							if (prvk != "K") SendKeys.SendWait("{BACKSPACE}");
 							SendKeys.SendWait(shiftChar.ToString() + c1 + "व" );
 							SendKeys.SendWait("ि");
 						    }
 						else if (shiftChar == 'झ' ) {
-							SendKeys.SendWait("{BACKSPACE}");
+							if (prvk != "K") SendKeys.SendWait("{BACKSPACE}");
 							SendKeys.SendWait(shiftChar.ToString()); 
 							SendKeys.SendWait("ि");
 							ch4 = true;
@@ -375,8 +375,8 @@ namespace CaldaLia
 						{
 							c = unilShiftltr(ckey, key);
 							letter = c.ToString();
-							if (key == "OemOpenBrackets") {SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2); SendKeys.SendWait("ि"); ch5 = true;}
-						    if (key == "K") {SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + "ञ" ); SendKeys.SendWait("ि");}
+							if (key == "OemOpenBrackets") {if (prvk != "K") SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2); SendKeys.SendWait("ि"); ch5 = true;}
+						    if (key == "K") {if (prvk != "K") SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString() + c1 + "ञ" ); SendKeys.SendWait("ि");}
 						}
 						if (c == '#' && k != "F")
 						{
@@ -778,7 +778,7 @@ namespace CaldaLia
 						else
 							if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl)
 							{
-								SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
+								if (prvk2 != "K") SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 								SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait("{BACKSPACE}");
 								SendKeys.SendWait(letter1); SendKeys.SendWait("{BACKSPACE}"); SendKeys.SendWait(c.ToString());
 								SendKeys.SendWait("ि");

@@ -72,7 +72,8 @@ namespace CaldaLia
                         }
                         else if (k == "F")
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait(Convert.ToString('फ'));
                             SendKeys.SendWait(Convert.ToString('ि'));
                             letter = Convert.ToString('फ');
@@ -518,10 +519,11 @@ namespace CaldaLia
                                 if ( k == "F" && key!="OemOpenBrackets" && key !="K" && hl == false)
                                 {
                                     // Oem6 builds a conjunct with 'व' in place of the last
-                                    // character and then adds 'ि'.
+                                    // character (none after K) and then adds 'ि'.
                                     if (key == "Oem6")
                                     {
-                                        SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(Convert.ToString(shiftChar) + c1 + 'व');
 
                                          SendKeys.SendWait("ि");
@@ -531,7 +533,8 @@ namespace CaldaLia
                                     // prvk.
                                     else if (shiftChar == 2333)
                                     {
-                                        SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(Convert.ToString(shiftChar));
                                         SendKeys.SendWait("ि");
                                         ch4 = true;
@@ -585,11 +588,13 @@ namespace CaldaLia
                                     SendKeys.SendWait("ि");
                                     ch5 = true;
                                 }
-                                                      // K with k "F" replaces the last character with a
-                                                      // conjunct with 'ञ', then adds 'ि'.
+                                                      // K with k "F" replaces the last character (none
+                                                      // after K) with a conjunct with 'ञ', then adds
+                                                      // 'ि'.
                                                       if (key == "K")
                                     {
-                                        SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(Convert.ToString(c) + c1 + Convert.ToString('ञ'));
                                         SendKeys.SendWait("ि");
                                     }

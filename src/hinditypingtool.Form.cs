@@ -79,7 +79,9 @@ namespace CaldaLia
         /// ्र is added to the letter typed last, and a ि typed before that letter, which stands
         /// after it, is taken back and typed again after ्र. The 'ा' case hands in k "F" after ि
         /// and the half थ (fF): both are taken back and थ is typed again before ि. Otherwise the
-        /// ा key just before completed a half letter or was a sign, and the new sign follows.
+        /// ा key just before completed a half letter or was a sign, and the new sign follows, but
+        /// for ि: it belongs to the next letter, and only Notepad's method (the first in the list)
+        /// wants it typed now and takes it back there; the other thirteen type it with that letter.
         /// </summary>
         void joinltr(char ckey, string key)
         {
@@ -99,7 +101,7 @@ namespace CaldaLia
                 SendKeys.SendWait(letter);
                 SendKeys.SendWait("ि");
             }
-            else
+            else if (ckey != 'ि' || programList.SelectedIndex == 0)
                 SendKeys.SendWait(ckey.ToString());
         }
 

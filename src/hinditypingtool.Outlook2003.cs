@@ -23,9 +23,10 @@ namespace CaldaLia
                     case '0':
                         if (k == "F")
                         {
-                            // Removes the character ahead of this key so that it can be sent again
-                            // after the conjunct.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // Removes the character ahead of this key (none after K) so that it
+                            // can be sent again after the conjunct.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             // Here c1 is sent after ध and removed again by the BACKSPACE that
                             // follows, so only ध stays after द and the virama. ि is sent last, so
                             // the short vowel sign that was typed first ends up after the whole
@@ -66,7 +67,8 @@ namespace CaldaLia
                             }
                             else if (k == "F")
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("फ"); SendKeys.SendWait("ि");
                                 letter = "फ";
                             }
@@ -523,7 +525,8 @@ namespace CaldaLia
                         {                                
                                 if (key == "Oem6")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(shiftChar.ToString() + c1 +"व");
                                     SendKeys.SendWait("ि");
                                 }
@@ -531,7 +534,8 @@ namespace CaldaLia
                                 // is set, the unshifted ा case reads it for OemPeriod, and the ा
                                 // and W cases clear it.
                                 else if (shiftChar == 'झ'){
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
@@ -581,7 +585,8 @@ namespace CaldaLia
                                 letter = c.ToString();
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2);
                                     SendKeys.SendWait("ि");
                                     // ch5 marks that a ष conjunct was sent. The unshifted ा case
@@ -590,7 +595,8 @@ namespace CaldaLia
                                 }
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                     SendKeys.SendWait("ि");
                                 }
@@ -1162,7 +1168,8 @@ namespace CaldaLia
                         }
                         else if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k=="OemOpenBrackets") && prvk == "F" && hl == true)
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");

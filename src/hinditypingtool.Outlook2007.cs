@@ -33,9 +33,10 @@ namespace CaldaLia
                         }
                         else
                         {
-                            // When k is "F", one character is erased first. ि is sent again after
-                            // the cluster so it follows the consonants.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // When k is "F", one character (none after K) is erased first. ि is
+                            // sent again after the cluster so it follows the consonants.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('द'.ToString());
                             SendKeys.SendWait('्'.ToString());
                             SendKeys.SendWait("ध" + c1);
@@ -61,7 +62,8 @@ namespace CaldaLia
                         }
                         else if (k == "F")
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait('फ'.ToString());
                             SendKeys.SendWait('ि'.ToString());
                             letter = 'फ'.ToString();
@@ -564,7 +566,8 @@ namespace CaldaLia
                             // and the key-list test are skipped for it.
                             if (key == "Oem6")
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString() + c1 + 'व');
                                 SendKeys.SendWait('ि'.ToString());
                             }
@@ -573,7 +576,8 @@ namespace CaldaLia
                             // from firing on the next key.
                             else if (shiftChar == 2333)
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait('ि'.ToString());
                                 ch4 = true;
@@ -635,7 +639,8 @@ namespace CaldaLia
 
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     // ch5 marks the ष cluster, so the next ा key takes the k ==
                                     // "OemOpenBrackets" && ch5 branch instead of the general one.
                                     SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1 + c2);
@@ -645,7 +650,8 @@ namespace CaldaLia
 
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                     SendKeys.SendWait('ि'.ToString());
                                 }
@@ -1311,7 +1317,8 @@ namespace CaldaLia
                         }
                         else if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl == true)
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
@@ -1323,7 +1330,8 @@ namespace CaldaLia
                         }
                         else if (prvk == "F" && hl == true && !ch7)
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait(c.ToString());

@@ -42,8 +42,9 @@ namespace CaldaLia
                         {
                             // Unicode stores ि after its consonant even though it is drawn to the
                             // left. On the k == "F" paths the character before is therefore
-                            // erased, the consonant is sent, and ि is sent again after it.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // erased (none after K), the consonant is sent, and ि is sent again.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("फ");
                             SendKeys.SendWait("ि");
                             letter = "फ";
@@ -411,9 +412,10 @@ namespace CaldaLia
                         }
                         else
                         {
-                            // When k is "F", the character before is erased first and ि is added
-                            // at the end.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // When k is "F", the character before is erased first (none after K)
+                            // and ि is added at the end.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("द");
                             SendKeys.SendWait("्");
                             SendKeys.SendWait("ध" + c1);
@@ -497,13 +499,15 @@ namespace CaldaLia
                         {
                             if (key == "Oem6")
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
                             else if (shiftChar == '\u091D')
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
@@ -554,7 +558,8 @@ namespace CaldaLia
                                 letter = c.ToString();
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     // ch5 records this cluster, and the ा case reads it to decide
                                     // how many characters to remove.
                                     SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2);
@@ -563,7 +568,8 @@ namespace CaldaLia
                                 }
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                     SendKeys.SendWait("ि");
                                 }
@@ -1148,9 +1154,10 @@ namespace CaldaLia
                         else if ((k =="Oem7" || k ==  "OemPeriod" || k ==  "OemQuestion"|| k== "OemOpenBrackets") && prvk == "F" && hl)
                         {
                             // After one of these four key names and a half form, five characters
-                            // are erased, letter1 is resent with its last character trimmed, and c
-                            // and ि follow.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // (four after K) are erased, letter1 is resent with its last character
+                            // trimmed, and c and ि follow.
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
 
                             SendKeys.SendWait("{BACKSPACE}");

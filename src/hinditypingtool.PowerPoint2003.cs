@@ -69,7 +69,8 @@ namespace CaldaLia
                         {
                             // With k "F", the letter is re-sent with ि after it, keeping Unicode
                             // order: consonant first, then the sign.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("फ");
                             SendKeys.SendWait("ि");
                             letter = "फ";
@@ -455,7 +456,8 @@ namespace CaldaLia
                             // skipped for it.
                             if (key == "Oem6")
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
@@ -463,7 +465,8 @@ namespace CaldaLia
                             // clears hl.
                             else if (shiftChar == 'झ')
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
@@ -515,7 +518,8 @@ namespace CaldaLia
                                 }
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                     SendKeys.SendWait("ि");
                                 }

@@ -39,7 +39,8 @@ namespace CaldaLia
                         }
                         else
                         {
-                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("द" + "्");
                             System.Windows.Forms.SendKeys.SendWait("ध" + c1);
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
@@ -80,11 +81,12 @@ namespace CaldaLia
                         else if (k == "F")
                         {
                             // Unicode stores "ि" after the consonant it belongs to, even though it
-                            // is drawn on the left. When k is "F" the last character is deleted,
-                            // the new consonant is sent, and then "ि" is sent again behind it. The
-                            // same pattern recurs throughout this method wherever "ि" is re-sent
-                            // after a rebuilt letter.
-                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                            // is drawn on the left. When k is "F" the last character (none after
+                            // K) is deleted, the new consonant is sent, and then "ि" is sent again
+                            // behind it. The same pattern recurs throughout this method wherever
+                            // "ि" is re-sent after a rebuilt letter.
+                            if (prvk != "K")
+                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("फ");
                             System.Windows.Forms.SendKeys.SendWait("ि");
                             letter = "फ";
@@ -497,7 +499,8 @@ namespace CaldaLia
                             // After Oem6 the shiftChar test and the key-list test are skipped.
                             if (key == "Oem6")
                             {
-                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait(shiftChar + c1 + "व");
                                 System.Windows.Forms.SendKeys.SendWait("ि");
                             }
@@ -506,7 +509,8 @@ namespace CaldaLia
                             // cleared.
                             else if (shiftChar == 2333)
                             {
-                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                 System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
                                 System.Windows.Forms.SendKeys.SendWait("ि");
                                 ch4 = true;
@@ -568,7 +572,8 @@ namespace CaldaLia
 
                                 if (key == "K")
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait(c + c1 + "ञ");
                                     System.Windows.Forms.SendKeys.SendWait("ि");
                                 }
@@ -1169,7 +1174,8 @@ namespace CaldaLia
                         }
                         else if (prvk == "F" && hl && ch7 != true)
                         {
-                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk2 != "K")
+                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait(c.ToString());

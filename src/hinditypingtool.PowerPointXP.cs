@@ -32,10 +32,11 @@ namespace CaldaLia
                         }
                         else
                         {
-                            // When k is "F", one character is deleted before the cluster and ि is
-                            // typed after it. Unicode stores ि after its consonant cluster even
-                            // though it is drawn on the left.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // When k is "F", one character (none after K) is deleted before the
+                            // cluster and ि is typed after it. Unicode stores ि after its
+                            // consonant cluster even though it is drawn on the left.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("द"); SendKeys.SendWait("्"); SendKeys.SendWait("ध" + c1);
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("ि");
@@ -67,7 +68,8 @@ namespace CaldaLia
                         }
                         else if (k == "F")
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("\u092B");
                             SendKeys.SendWait("\u093F");
                             letter = "\u092B";
@@ -485,13 +487,15 @@ namespace CaldaLia
                         {
                             if (key == "Oem6")
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                 SendKeys.SendWait("ि");
                             }
                             else if (shiftChar == 2333)// त्र के लिए ]
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");
                                 ch4 = true;
@@ -544,14 +548,16 @@ namespace CaldaLia
                                 letter = c.ToString();
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2);
                                     SendKeys.SendWait("ि");
                                     ch5 = true;
                                 }
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                     SendKeys.SendWait("ि");
                                 }
@@ -1127,9 +1133,10 @@ namespace CaldaLia
                         }
                         else if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl == true)
                         {
-                            // Five backspaces, then letter1 retyped with its last character
-                            // removed, then the letter and ि.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // Five backspaces (four after K), then letter1 retyped with its last
+                            // character removed, then the letter and ि.
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");

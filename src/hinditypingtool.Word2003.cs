@@ -26,11 +26,12 @@ namespace CaldaLia
                     case '0':
                         if (k == "F")
                         {
-                            // With k equal to "F", one character already in the target is erased
-                            // and ि is sent after the whole conjunct. Unicode stores the short-i
-                            // sign after the consonant cluster, even though it is drawn to the
-                            // left of it.
-                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                            // With k equal to "F", one character already in the target (none
+                            // after K) is erased and ि is sent after the whole conjunct. Unicode
+                            // stores the short-i sign after the consonant cluster, even though it
+                            // is drawn to the left of it.
+                            if (prvk != "K")
+                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("द");
                             System.Windows.Forms.SendKeys.SendWait("्");
                             System.Windows.Forms.SendKeys.SendWait("ध" + c1);
@@ -83,7 +84,8 @@ namespace CaldaLia
                         }
                         else if (k == "F")
                         {
-                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                             System.Windows.Forms.SendKeys.SendWait("फ");
                             System.Windows.Forms.SendKeys.SendWait("ि");
                             letter = "फ";
@@ -536,7 +538,8 @@ namespace CaldaLia
                                     // is skipped for it.
                                     if (key == "Oem6")
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString() + c1 + "व");
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
@@ -546,7 +549,8 @@ namespace CaldaLia
                                 // previous key.
                                 else if (shiftChar == 2333)
                                 {
-                                    System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                     System.Windows.Forms.SendKeys.SendWait(shiftChar.ToString());
                                     System.Windows.Forms.SendKeys.SendWait("ि");
                                     ch4 = true;
@@ -597,7 +601,8 @@ namespace CaldaLia
                                     letter = c.ToString();
                                     if (key == "OemOpenBrackets")
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         // ch5 is read by the unshifted ा key, which handles the
                                         // letter after this ष conjunct differently.
                                         System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "ष" + c1 + c2);
@@ -606,7 +611,8 @@ namespace CaldaLia
                                     }
                                     if (key == "K")
                                     {
-                                        System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                                         System.Windows.Forms.SendKeys.SendWait(c.ToString() + c1 + "ञ");
                                         System.Windows.Forms.SendKeys.SendWait("ि");
                                     }
@@ -1222,9 +1228,10 @@ namespace CaldaLia
                     }
                     else if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl)
                     {
-                        // Five backspaces remove c plus the four characters before it. letter1
-                        // minus its last character is resent, then c and ि.
-                        System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
+                        // Five backspaces (four after K) remove c plus the characters before it.
+                        // letter1 minus its last character is resent, then c and ि.
+                        if (prvk2 != "K")
+                            System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");
                         System.Windows.Forms.SendKeys.SendWait("{BACKSPACE}");

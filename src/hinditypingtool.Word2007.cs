@@ -39,10 +39,11 @@ namespace CaldaLia
                         else
                         {
                             // When k is "F", one extra press first removes the character before
-                            // the caret. 'ि' is sent after the rebuilt cluster because Unicode
-                            // stores the short-i sign after its consonant, even though it is drawn
-                            // to the left.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // the caret (none after K). 'ि' is sent after the rebuilt cluster
+                            // because Unicode stores the short-i sign after its consonant, even
+                            // though it is drawn to the left.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("द");
                             SendKeys.SendWait("्");
                             SendKeys.SendWait("ध" + c1);
@@ -177,7 +178,8 @@ namespace CaldaLia
                                 if (key == "Oem6")
                                 {
 
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(shiftChar.ToString() + c1 + 'व');
                                     SendKeys.SendWait("ि");
                                 }
@@ -186,7 +188,8 @@ namespace CaldaLia
                                 // for k "OemPeriod". The 'ा' and 'W' cases clear ch4.
                                 else if (shiftChar == 'झ')
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(shiftChar.ToString());
                                     SendKeys.SendWait("ि");
                                     ch4 = true;
@@ -242,14 +245,16 @@ namespace CaldaLia
                                     letter = c.ToString();
                                     if (key == "OemOpenBrackets")
                                     {
-                                        SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1 + 'ष' + c1 + c2);
                                         SendKeys.SendWait("ि");
                                         ch5 = true;
                                     }
                                     if (key == "K")
                                     {
-                                        SendKeys.SendWait("{BACKSPACE}");
+                                        if (prvk != "K")
+                                            SendKeys.SendWait("{BACKSPACE}");
                                         SendKeys.SendWait(c.ToString() + c1 + 'ञ');
                                         SendKeys.SendWait("ि");
                                     }
@@ -479,7 +484,8 @@ namespace CaldaLia
                         }
                         else if (k == "F")
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("फ");
                             SendKeys.SendWait("ि");
                             letter = "फ";
@@ -1411,7 +1417,8 @@ namespace CaldaLia
                         else
                             if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl  )
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk2 != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait("{BACKSPACE}");

@@ -208,7 +208,8 @@ namespace CaldaLia
                         }
                         else if (k =="F")
                         {
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("फ");
                             SendKeys.SendWait("ि");
                             letter = "फ";
@@ -349,9 +350,10 @@ namespace CaldaLia
                         else
                         {
                             
-                            // When k is "F", the ि already sent is erased first and re-sent after
-                            // the cluster, in Unicode order.
-                            SendKeys.SendWait("{BACKSPACE}");
+                            // When k is "F", the ि already sent (none after K) is erased first and
+                            // re-sent after the cluster, in Unicode order.
+                            if (prvk != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("द");
                             SendKeys.SendWait("्");
                             SendKeys.SendWait("ध" + c1);                            
@@ -451,7 +453,8 @@ namespace CaldaLia
                             // The checks that follow are skipped when key is "Oem6".
                             if (key == "Oem6")                            
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar + c1 + "व");
                                 SendKeys.SendWait("ि");                               
 
@@ -459,7 +462,8 @@ namespace CaldaLia
 
                             else if (shiftChar == 2333)
                             {
-                                SendKeys.SendWait("{BACKSPACE}");
+                                if (prvk != "K")
+                                    SendKeys.SendWait("{BACKSPACE}");
                                 SendKeys.SendWait(shiftChar.ToString());
                                 SendKeys.SendWait("ि");                               
                                 // ch4 blocks the val flag in the shifted S branch and the
@@ -511,7 +515,8 @@ namespace CaldaLia
                                 letter = c.ToString();
                                 if (key == "OemOpenBrackets")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c + c1 + "ष" + c1 + c2);
                                     SendKeys.SendWait("ि");
                                     // ch5 steers the unshifted ा branch away from the
@@ -520,7 +525,8 @@ namespace CaldaLia
                                 }
                                 if (key == "K")
                                 {
-                                    SendKeys.SendWait("{BACKSPACE}");
+                                    if (prvk != "K")
+                                        SendKeys.SendWait("{BACKSPACE}");
                                     SendKeys.SendWait(c + c1 + "ञ");
                                     SendKeys.SendWait("ि");
                                 }
@@ -1179,7 +1185,8 @@ namespace CaldaLia
                         else if ((k == "Oem7" || k == "OemPeriod" || k == "OemQuestion" || k == "OemOpenBrackets") && prvk == "F" && hl)
                         {
 
-                            SendKeys.SendWait("{BACKSPACE}");
+                            if (prvk2 != "K")
+                                SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");
                             SendKeys.SendWait("{BACKSPACE}");

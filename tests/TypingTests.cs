@@ -126,6 +126,11 @@ namespace CaldaLia.Tests
             Assert.Equal("द्वितीय", Type(program, "f}rh;"));
             Assert.Equal("र्फि", Type(program, "fQZ"));
             Assert.Equal("झिझक खेत", Type(program, "f>>d [ksr"));
+            // ि right after ा is typed with the letter that follows it, and the ा stays.
+            Assert.Equal("साहित्य सामाजिक आर्थिक पारिवारिक नास्तिक माफिया साझि साद्वि साद्धि साष्कि साघ्कि",
+                Type(program, "lkfgR; lkekftd vkfFkZd ikfjokfjd ukfLrd ekfQ;k lkf> lkf} lkf) lkf\"d lkf?d"));
+            // Where the target types ज्ञि or क्षि (Browser only after a half letter that ा completed).
+            Assert.All(Type(program, "lkfKk lkf{k [kkfKk [kkf{k").Split(' '), word => Assert.Equal('ा', word[1]));
         }
 
         // ch7 marks the half थ, which ा completes to थ (fLFkj: स् थ् ि ा र).
